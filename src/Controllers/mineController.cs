@@ -1,0 +1,1124 @@
+using MVC__音乐.Models;
+using PagedList;
+using System;
+using System.Collections.Generic;
+using System.Data.Entity.Infrastructure;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+
+namespace MVC__音乐.Controllers
+{
+    public class mineController : Controller
+    {
+        // GET: mine
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+
+
+        //退出登录
+        public ActionResult Logout()
+        {
+            //清除cookies
+            HttpCookie news1 = Response.Cookies["name"];
+            news1.Expires = DateTime.Now.AddSeconds(-1);
+            HttpCookie news2 = Response.Cookies["word"];
+            news2.Expires = DateTime.Now.AddSeconds(-1);
+            return Content("<script>alert('已退出账号！！'); window.location.href = '/dayByDay/Index';</script>");
+        }
+
+        //我的主页
+        public ActionResult myHomePage()
+        {
+            //获取userid
+            int userid = 0;
+            userr users = null;
+            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            {
+
+            }
+            else
+            {
+                string usernames = Request.Cookies["name"].Value.ToString();
+                string passwords = Request.Cookies["word"].Value.ToString();
+
+                //实例化实体类
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    users = contxt.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
+
+                }
+            }
+            if (users == null)
+            {
+                //注销登录
+                Logout();
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+            else
+            {
+        
+
+                string username = Request.Cookies["name"].Value.ToString();
+                string password = Request.Cookies["word"].Value.ToString();
+                List<userr> listlogner = new List<userr>();
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    string sql = "select * from userr where email={0} and password={1}";
+
+                    DbRawSqlQuery<userr> listStus = contxt.Database.SqlQuery<userr>(sql, username, password);
+
+                    foreach (var item in listStus)
+                    {
+                        userr userNew = new userr();
+                        userNew.userid = item.userid;
+                        userNew.loginId = item.loginId;
+                        userNew.password = item.password;
+                        userNew.userName = item.userName;
+                        userNew.userSex = item.userSex;
+                        userNew.email = item.email;
+                        userNew.phone = item.phone;
+                        userNew.userType = item.userType;
+                        userNew.sign = item.sign;
+                        userNew.headSculptureUrl = item.headSculptureUrl;
+                        userNew.registationDate = item.registationDate;
+                        userNew.userStateId = item.userStateId;
+                        userid = item.userid;
+                        listlogner.Add(userNew);
+                    }
+                }
+
+                ViewData["logner"] = listlogner;
+
+                if (userid == 0)
+                {
+                    return Content("<script>alert('检测到登录出了问题，请您重新登录，或联系技术服务'); window.location.href = '/dayByDay/logIn';</script>");
+                }
+
+                //我的歌单
+                List<songlist> listsingers = new List<songlist>();
+                using (musicDBEntities5 context = new musicDBEntities5())
+                {
+                    string sql = string.Format("select  *  from songlist where userid={0}", userid);
+
+                    DbRawSqlQuery<songlist> listStus = context.Database.SqlQuery<songlist>(sql);
+
+                    foreach (var item in listStus)
+                    {
+                        songlist stu = new songlist();
+                        stu.songListId = item.songListId;
+                        stu.userid = item.userid;
+                        stu.songListName = item.songListName;
+                        stu.typeId = item.typeId;
+                        stu.introduce = item.introduce;
+                        stu.collectionCount = item.collectionCount;
+                        stu.tags = item.tags;
+                        stu.songListStateId = item.songListStateId;
+                        stu.accessCount = item.accessCount;
+                        stu.songlistimg = item.songlistimg;
+                        listsingers.Add(stu);
+                    }
+                }
+
+
+                ViewBag.stulist = listsingers;
+
+                //歌单下的歌曲数
+                List<songListWithSongs> listsinger = new List<songListWithSongs>();
+                using (musicDBEntities5 context5 = new musicDBEntities5())
+                {
+                    string sql3 = "select songListId,count(songListId) count from songListWithSong GROUP BY songListId  ";
+
+                    DbRawSqlQuery<songListWithSongs> listStus3 = context5.Database.SqlQuery<songListWithSongs>(sql3);
+
+                    foreach (var item in listStus3)
+                    {
+                        songListWithSongs userNew = new songListWithSongs();
+                        userNew.songListId = item.songListId;
+                        userNew.count = item.count;
+                        listsinger.Add(userNew);
+                    }
+                }
+
+
+                ViewBag.ssrtt = listsinger;
+
+
+
+                return View();
+            
+            }
+        }
+
+        //歌单详情页
+        public ActionResult playlistDetails(int? id = 1)
+        {
+            userr users = null;
+            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            {
+
+            }
+            else
+            {
+                string usernames = Request.Cookies["name"].Value.ToString();
+                string passwords = Request.Cookies["word"].Value.ToString();
+
+                //实例化实体类
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    users = contxt.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
+
+                }
+            }
+            if (users == null)
+            {
+                //注销登录
+                Logout();
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+
+            string username = Request.Cookies["name"].Value.ToString();
+            string password = Request.Cookies["word"].Value.ToString();
+            List<userr> listlogner = new List<userr>();
+            using (musicDBEntities5 contxt = new musicDBEntities5())
+            {
+                string sql = "select * from userr where email={0} and password={1}";
+
+                DbRawSqlQuery<userr> listStus = contxt.Database.SqlQuery<userr>(sql, username, password);
+
+                foreach (var item in listStus)
+                {
+                    userr userNew = new userr();
+                    userNew.userid = item.userid;
+                    userNew.loginId = item.loginId;
+                    userNew.password = item.password;
+                    userNew.userName = item.userName;
+                    userNew.userSex = item.userSex;
+                    userNew.email = item.email;
+                    userNew.phone = item.phone;
+                    userNew.userType = item.userType;
+                    userNew.sign = item.sign;
+                    userNew.headSculptureUrl = item.headSculptureUrl;
+                    userNew.registationDate = item.registationDate;
+                    userNew.userStateId = item.userStateId;
+
+                    listlogner.Add(userNew);
+                }
+            }
+
+            ViewData["logner"] = listlogner;
+
+
+            List<songlists> listsingers = new List<songlists>();
+            using (musicDBEntities5 context = new musicDBEntities5())
+            {
+                string sql = string.Format("select * from userr join songlist on userr.userid=songlist.userid where songlist.songListId={0}", id);
+
+                DbRawSqlQuery<songlists> listStus = context.Database.SqlQuery<songlists>(sql);
+
+                foreach (var item in listStus)
+                {
+                    songlists stu = new songlists();
+                    stu.songListId = item.songListId;
+                    stu.userid = item.userid;
+                    stu.songListName = item.songListName;
+                    stu.typeId = item.typeId;
+                    stu.introduce = item.introduce;
+                    stu.collectionCount = item.collectionCount;
+                    stu.tags = item.tags;
+                    stu.songListStateId = item.songListStateId;
+                    stu.accessCount = item.accessCount;
+                    stu.songlistimg = item.songlistimg;
+                    stu.userName = item.userName;
+                    stu.headSculptureUrl = item.headSculptureUrl;
+                    listsingers.Add(stu);
+                }
+            }
+
+            ViewBag.stulist = listsingers;
+
+
+            List<gedan> sing = new List<gedan>();
+            using (musicDBEntities5 contex3t = new musicDBEntities5())
+            {
+                string sql2 = string.Format("select * from songlist a inner join songListWithSong b on a.songListId=b.songListId inner join song c on b.songId=c.songId inner join singer d on c.singerId=d.singerId where a.songListId={0}", id);
+
+                DbRawSqlQuery<gedan> listStus2 = contex3t.Database.SqlQuery<gedan>(sql2);
+
+                foreach (var item in listStus2)
+                {
+                    gedan userNew = new gedan();
+                    userNew.singerName = item.singerName;
+                    userNew.songId = item.songId;
+                    userNew.songName = item.songName;
+                    userNew.songListId = item.songListId;
+                    sing.Add(userNew);
+                }
+            }
+
+            ViewBag.selcct = sing;
+
+
+            List<songListWithSongs> listsinger = new List<songListWithSongs>();
+            using (musicDBEntities5 context5 = new musicDBEntities5())
+            {
+                string sql3 = "select songListId,count(songListId) count from songListWithSong GROUP BY songListId  ";
+
+                DbRawSqlQuery<songListWithSongs> listStus3 = context5.Database.SqlQuery<songListWithSongs>(sql3);
+
+                foreach (var item in listStus3)
+                {
+                    songListWithSongs userNew = new songListWithSongs();
+                    userNew.songListId = item.songListId;
+                    userNew.count = item.count;
+                    listsinger.Add(userNew);
+                }
+            }
+
+
+            ViewBag.ssrtt = listsinger;
+
+            return View();
+        }
+
+        //添加歌单
+        public ActionResult AddPlaylist()
+        {
+            return View();
+        }
+        [HttpPost]
+        public ActionResult AddPlaylist(songlist sst)
+        {
+            userr users = null;
+            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            {
+
+            }
+            else
+            {
+                string usernames = Request.Cookies["name"].Value.ToString();
+                string passwords = Request.Cookies["word"].Value.ToString();
+
+                //实例化实体类
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    users = contxt.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
+
+                }
+            }
+            if (users == null)
+            {
+                //注销登录
+                Logout();
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+
+
+            string username = Request.Cookies["name"].Value.ToString();
+            string password = Request.Cookies["word"].Value.ToString();
+            List<userr> listlogner = new List<userr>();
+            using (musicDBEntities5 contxt = new musicDBEntities5())
+            {
+                string sql = "select * from userr where email={0} and password={1}";
+
+                DbRawSqlQuery<userr> listStus = contxt.Database.SqlQuery<userr>(sql, username, password);
+
+                foreach (var item in listStus)
+                {
+                    userr userNew = new userr();
+                    userNew.userid = item.userid;
+                    userNew.loginId = item.loginId;
+                    userNew.password = item.password;
+                    userNew.userName = item.userName;
+                    userNew.userSex = item.userSex;
+                    userNew.email = item.email;
+                    userNew.phone = item.phone;
+                    userNew.userType = item.userType;
+                    userNew.sign = item.sign;
+                    userNew.headSculptureUrl = item.headSculptureUrl;
+                    userNew.registationDate = item.registationDate;
+                    userNew.userStateId = item.userStateId;
+
+                    listlogner.Add(userNew);
+                    sst.userid = userNew.userid;
+                }
+            }
+
+            ViewData["logner"] = listlogner;
+
+
+
+            sst.accessCount = 1;
+            sst.collectionCount = 1;
+            sst.songListStateId = 1;
+            sst.songlistimg = "Models/myPlaylist/img/tiantian.jpg";
+
+
+
+            //添加操作
+            int i = 0;
+            using (musicDBEntities5 context = new musicDBEntities5())
+            {
+                context.songlist.Add(sst);
+                i = context.SaveChanges();
+
+
+
+            }
+            if (i > 0)
+            {
+                return Content("<script> window.opener.location.href=window.opener.location.href;window.close();</script>");
+            }
+            else
+            {
+                return Content("<script>alert('添加失败！！'); window.location.href = '/mine/myHomePage';</script>");
+            }
+        }
+
+        //我收藏的歌单
+        public ActionResult myFavorites()
+        {
+            int userid = 0;
+            userr users = null;
+            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            {
+
+            }
+            else
+            {
+                string usernames = Request.Cookies["name"].Value.ToString();
+                string passwords = Request.Cookies["word"].Value.ToString();
+
+                //实例化实体类
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    users = contxt.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
+
+                }
+            }
+            if (users == null)
+            {
+                //注销登录
+                Logout();
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+
+            string username = Request.Cookies["name"].Value.ToString();
+            string password = Request.Cookies["word"].Value.ToString();
+            List<userr> listlogner = new List<userr>();
+            using (musicDBEntities5 contxt = new musicDBEntities5())
+            {
+                string sql = "select * from userr where email={0} and password={1}";
+
+                DbRawSqlQuery<userr> listStus = contxt.Database.SqlQuery<userr>(sql, username, password);
+
+                foreach (var item in listStus)
+                {
+                    userr userNew = new userr();
+                    userNew.userid = item.userid;
+                    userNew.loginId = item.loginId;
+                    userNew.password = item.password;
+                    userNew.userName = item.userName;
+                    userNew.userSex = item.userSex;
+                    userNew.email = item.email;
+                    userNew.phone = item.phone;
+                    userNew.userType = item.userType;
+                    userNew.sign = item.sign;
+                    userNew.headSculptureUrl = item.headSculptureUrl;
+                    userNew.registationDate = item.registationDate;
+                    userNew.userStateId = item.userStateId;
+                    userid = item.userid;
+                    listlogner.Add(userNew);
+                }
+            }
+
+            ViewData["logner"] = listlogner;
+
+            if (userid == 0)
+            {
+                return Content("<script>alert('检测到登录出了问题，请您重新登录，或联系技术服务'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+            //返回我收藏的歌单的数据集合
+            List<userWithSongLists> listsinger = new List<userWithSongLists>();
+            using (musicDBEntities5 context5 = new musicDBEntities5())
+            {
+                string sql3 = string.Format("select * from userr a inner join userWithSongList b on a.userid=b.userid inner join songlist c on b.songListId=c.songListId where b.userid={0}", userid);
+
+                DbRawSqlQuery<userWithSongLists> listStus3 = context5.Database.SqlQuery<userWithSongLists>(sql3);
+
+                foreach (var item in listStus3)
+                {
+                    userWithSongLists userNew = new userWithSongLists();
+                    userNew.songListId = item.songListId;
+                    userNew.userid = item.userid;
+                    userNew.songListName = item.songListName;
+                    userNew.typeId = item.typeId;
+                    userNew.introduce = item.introduce;
+                    userNew.collectionCount = item.collectionCount;
+                    userNew.tags = item.tags;
+                    userNew.songListStateId = item.songListStateId;
+                    userNew.accessCount = item.accessCount;
+                    userNew.songlistimg = item.songlistimg;
+                    listsinger.Add(userNew);
+                }
+            }
+
+            ViewBag.stulist = listsinger;
+
+            //查询收藏的歌单下的歌曲数量
+            List<songListWithSongs> listsinger2 = new List<songListWithSongs>();
+            using (musicDBEntities5 context5 = new musicDBEntities5())
+            {
+                string sql3 = "select songListId,count(songListId) count from songListWithSong GROUP BY songListId  ";
+
+                DbRawSqlQuery<songListWithSongs> listStus3 = context5.Database.SqlQuery<songListWithSongs>(sql3);
+
+                foreach (var item in listStus3)
+                {
+                    songListWithSongs userNew = new songListWithSongs();
+                    userNew.songListId = item.songListId;
+                    userNew.count = item.count;
+                    listsinger2.Add(userNew);
+                }
+            }
+
+            ViewBag.ssrtt = listsinger2;
+
+
+            return View();
+        }
+
+
+        //我收藏的专辑
+        public ActionResult myFavoriteAlbum()
+        {
+            int userid = 0;
+            userr users = null;
+            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            {
+
+            }
+            else
+            {
+                string usernames = Request.Cookies["name"].Value.ToString();
+                string passwords = Request.Cookies["word"].Value.ToString();
+
+                //实例化实体类
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    users = contxt.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
+
+                }
+            }
+            if (users == null)
+            {
+                //注销登录
+                Logout();
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+
+            string username = Request.Cookies["name"].Value.ToString();
+            string password = Request.Cookies["word"].Value.ToString();
+            List<userr> listlogner = new List<userr>();
+            using (musicDBEntities5 contxt = new musicDBEntities5())
+            {
+                string sql = "select * from userr where email={0} and password={1}";
+
+                DbRawSqlQuery<userr> listStus = contxt.Database.SqlQuery<userr>(sql, username, password);
+
+                foreach (var item in listStus)
+                {
+                    userr userNew = new userr();
+                    userNew.userid = item.userid;
+                    userNew.loginId = item.loginId;
+                    userNew.password = item.password;
+                    userNew.userName = item.userName;
+                    userNew.userSex = item.userSex;
+                    userNew.email = item.email;
+                    userNew.phone = item.phone;
+                    userNew.userType = item.userType;
+                    userNew.sign = item.sign;
+                    userNew.headSculptureUrl = item.headSculptureUrl;
+                    userNew.registationDate = item.registationDate;
+                    userNew.userStateId = item.userStateId;
+                    userid = item.userid;
+                    listlogner.Add(userNew);
+                }
+            }
+
+            ViewData["logner"] = listlogner;
+
+            if (userid == 0)
+            {
+                return Content("<script>alert('检测到登录出了问题，请您重新登录，或联系技术服务'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+            //查出我收藏的专辑的信息
+            List<AlbumDetail> listcds = new List<AlbumDetail>();
+            using (musicDBEntities5 context = new musicDBEntities5())
+            {
+                string sql = string.Format("select * from cd a inner join userWithCD b on a.CDId=b.CDId inner join singer c on a.singerId=c.singerId where b.userid={0}", userid);
+
+                DbRawSqlQuery<AlbumDetail> listStus = context.Database.SqlQuery<AlbumDetail>(sql);
+
+                foreach (var item in listStus)
+                {
+                    AlbumDetail stu = new AlbumDetail();
+                    stu.CDId = item.CDId;
+                    stu.singerName = item.singerName;
+                    stu.CDName = item.CDName;
+                    stu.songCount = item.songCount;
+                    stu.coverUrl = item.coverUrl;
+                    listcds.Add(stu);
+                }
+            }
+
+            ViewBag.stulist = listcds;
+
+
+            return View();
+        }
+
+
+        //我关注的歌手
+        public ActionResult myFocus(int? page=1)
+        {
+            int userid = 0;
+            userr users = null;
+            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            {
+
+            }
+            else
+            {
+                string usernames = Request.Cookies["name"].Value.ToString();
+                string passwords = Request.Cookies["word"].Value.ToString();
+
+                //实例化实体类
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    users = contxt.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
+
+                }
+            }
+            if (users == null)
+            {
+                //注销登录
+                Logout();
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+
+            string username = Request.Cookies["name"].Value.ToString();
+            string password = Request.Cookies["word"].Value.ToString();
+            List<userr> listlogner = new List<userr>();
+            using (musicDBEntities5 contxt = new musicDBEntities5())
+            {
+                string sql = "select * from userr where email={0} and password={1}";
+
+                DbRawSqlQuery<userr> listStus = contxt.Database.SqlQuery<userr>(sql, username, password);
+
+                foreach (var item in listStus)
+                {
+                    userr userNew = new userr();
+                    userNew.userid = item.userid;
+                    userNew.loginId = item.loginId;
+                    userNew.password = item.password;
+                    userNew.userName = item.userName;
+                    userNew.userSex = item.userSex;
+                    userNew.email = item.email;
+                    userNew.phone = item.phone;
+                    userNew.userType = item.userType;
+                    userNew.sign = item.sign;
+                    userNew.headSculptureUrl = item.headSculptureUrl;
+                    userNew.registationDate = item.registationDate;
+                    userNew.userStateId = item.userStateId;
+                    userid = item.userid;
+                    listlogner.Add(userNew);
+                }
+            }
+
+            ViewData["logner"] = listlogner;
+
+            if (userid == 0)
+            {
+                return Content("<script>alert('检测到登录出了问题，请您重新登录，或联系技术服务'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+
+            //查出我关注的歌手的信息
+            List<singers> listsingers = new List<singers>();
+            using (musicDBEntities5 context = new musicDBEntities5())
+            {
+                string sql = string.Format("select * from singer a inner join userWithSinger b on a.singerId=b.singerId inner join area c on a.areaId=c.areaId where b.userid={0}", userid);
+
+                DbRawSqlQuery<singers> listStus = context.Database.SqlQuery<singers>(sql);
+
+                foreach (var item in listStus)
+                {
+                    singers stu = new singers();
+                    stu.singerId = item.singerId;
+                    stu.singerName = item.singerName;
+                    stu.photoUrl = item.photoUrl;
+                    listsingers.Add(stu);
+                }
+            }
+
+
+            int pa = page ?? 1;
+            var kk = listsingers.ToPagedList(pa, 4);
+
+            //实例化帮助类
+            myPagedList hlpList = new myPagedList();
+            hlpList.stulistsss = kk;
+            return View(hlpList);
+        }
+
+        //我听过的
+        public ActionResult SCtian()
+        {
+            int userid = 0;
+            userr users = null;
+            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            {
+
+            }
+            else
+            {
+                string usernames = Request.Cookies["name"].Value.ToString();
+                string passwords = Request.Cookies["word"].Value.ToString();
+
+                //实例化实体类
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    users = contxt.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
+
+                }
+            }
+            if (users == null)
+            {
+                //注销登录
+                Logout();
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+
+            string username = Request.Cookies["name"].Value.ToString();
+            string password = Request.Cookies["word"].Value.ToString();
+            List<userr> listlogner = new List<userr>();
+            using (musicDBEntities5 contxt = new musicDBEntities5())
+            {
+                string sql = "select * from userr where email={0} and password={1}";
+
+                DbRawSqlQuery<userr> listStus = contxt.Database.SqlQuery<userr>(sql, username, password);
+
+                foreach (var item in listStus)
+                {
+                    userr userNew = new userr();
+                    userNew.userid = item.userid;
+                    userNew.loginId = item.loginId;
+                    userNew.password = item.password;
+                    userNew.userName = item.userName;
+                    userNew.userSex = item.userSex;
+                    userNew.email = item.email;
+                    userNew.phone = item.phone;
+                    userNew.userType = item.userType;
+                    userNew.sign = item.sign;
+                    userNew.headSculptureUrl = item.headSculptureUrl;
+                    userNew.registationDate = item.registationDate;
+                    userNew.userStateId = item.userStateId;
+                    userid = item.userid;
+                    listlogner.Add(userNew);
+                }
+            }
+
+            ViewData["logner"] = listlogner;
+
+            if (userid == 0)
+            {
+                return Content("<script>alert('检测到登录出了问题，请您重新登录，或联系技术服务'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+
+            return View();
+        }
+
+        //删除歌单
+        public ActionResult deletePlaylist(int? id = 1)
+        {
+
+
+            //查询带有当前歌单的歌曲这是单中间表数量
+            int i = 0;
+            int j = 0;
+            int m = 0;
+            List<songListWithSongs> listsuc1 = new List<songListWithSongs>();
+            using (musicDBEntities5 context = new musicDBEntities5())
+            {
+                string sql = string.Format("select count(songListId) count from songListWithSong where songListId={0}", id);
+
+                DbRawSqlQuery<songListWithSongs> listStus = context.Database.SqlQuery<songListWithSongs>(sql);
+
+                foreach (var item in listStus)
+                {
+                    songListWithSongs stu = new songListWithSongs();
+                    stu.count = item.count;
+                    m = item.count;
+                    listsuc1.Add(stu);
+                }
+            }
+
+            //删除相关歌单的所有歌曲
+            for (int ii = 0; ii < m; ii++)
+            {
+                using (musicDBEntities5 context = new musicDBEntities5())
+                {
+                    //删除所有中间表信息
+                    songListWithSong userr = context.songListWithSong.FirstOrDefault(mm => mm.songListId == id);
+
+                    context.songListWithSong.Remove(userr);
+
+
+                    j = context.SaveChanges();
+
+                }
+            }
+
+
+            //删除我的歌单
+            using (musicDBEntities5 contxt = new musicDBEntities5())
+            {
+                //删除
+                songlist user = contxt.songlist.FirstOrDefault(mm => mm.songListId == id);
+
+                contxt.songlist.Remove(user);
+
+                i = contxt.SaveChanges();
+
+            }
+
+            if (i > 0 && (j > 0 || m == 0))
+            {
+                return Content("<script>alert('删除成功！！'); window.location.href = '/mine/myHomePage';</script>");
+            }
+            else
+            {
+                return Content("<script>alert('删除失败！！'); window.location.href = '/mine/myHomePage';</script>");
+            }
+        }
+
+        // 编辑歌单
+        public ActionResult editPlaylist(int? id = 1)
+        {
+            int userid = 0;
+            userr users = null;
+            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            {
+
+            }
+            else
+            {
+                string usernames = Request.Cookies["name"].Value.ToString();
+                string passwords = Request.Cookies["word"].Value.ToString();
+
+                //实例化实体类
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    users = contxt.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
+
+                }
+            }
+            if (users == null)
+            {
+                //注销登录
+                Logout();
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+            string username = Request.Cookies["name"].Value.ToString();
+            string password = Request.Cookies["word"].Value.ToString();
+            List<userr> listlogner = new List<userr>();
+            using (musicDBEntities5 contxt = new musicDBEntities5())
+            {
+                string sql = "select * from userr where email={0} and password={1}";
+
+                DbRawSqlQuery<userr> listStus = contxt.Database.SqlQuery<userr>(sql, username, password);
+
+                foreach (var item in listStus)
+                {
+                    userr userNew = new userr();
+                    userNew.userid = item.userid;
+                    userNew.loginId = item.loginId;
+                    userNew.password = item.password;
+                    userNew.userName = item.userName;
+                    userNew.userSex = item.userSex;
+                    userNew.email = item.email;
+                    userNew.phone = item.phone;
+                    userNew.userType = item.userType;
+                    userNew.sign = item.sign;
+                    userNew.headSculptureUrl = item.headSculptureUrl;
+                    userNew.registationDate = item.registationDate;
+                    userNew.userStateId = item.userStateId;
+                    userid = item.userid;
+                    listlogner.Add(userNew);
+                }
+            }
+
+            ViewData["logner"] = listlogner;
+
+            if (userid == 0)
+            {
+                return Content("<script>alert('检测到登录出了问题，请您重新登录，或联系技术服务'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+
+            //查询所有分类
+            List<type> typesOfs = new List<type>();
+            using (musicDBEntities5 context = new musicDBEntities5())
+            {
+                string sql = string.Format("select * from type");
+
+
+                DbRawSqlQuery<type> listStus3 = context.Database.SqlQuery<type>(sql);
+
+                foreach (var item in listStus3)
+                {
+                    type userNew = new type();
+                    userNew.typeId = item.typeId;
+                    userNew.typeName = item.typeName;
+                    typesOfs.Add(userNew);
+                }
+            }
+
+            // 将“分类”列表传给页面
+            ViewData["typesOfs"] = typesOfs;
+
+            //当前歌单信息
+            List<songlists> listsingers = new List<songlists>();
+            using (musicDBEntities5 context = new musicDBEntities5())
+            {
+                string sql = string.Format("select * from songlist where songListId={0}", id);
+
+                DbRawSqlQuery<songlists> listStus = context.Database.SqlQuery<songlists>(sql);
+
+                foreach (var item in listStus)
+                {
+                    songlists stu = new songlists();
+                    stu.songListId = item.songListId;
+                    stu.userid = item.userid;
+                    stu.songListName = item.songListName;
+                    stu.typeId = item.typeId;
+                    stu.introduce = item.introduce;
+                    stu.tags = item.tags;
+                    stu.songListStateId = item.songListStateId;
+                    stu.songlistimg = item.songlistimg;
+                    stu.songlistTime = item.songlistTime;
+                    listsingers.Add(stu);
+                }
+            }
+
+            ViewData["selcct"] = listsingers;
+
+
+            return View();
+        }
+        [HttpPost]
+        public ActionResult editPlaylist(HttpPostedFileBase img, songlists stu)
+        {
+
+            //执行图片上传操作
+            if (img != null)
+            {
+                //只取上传文件的文件名部分
+                string fileName = Path.GetFileName(img.FileName);
+                //获取当前应用程序在服务器上的物理文件系统路径
+                string path = Server.MapPath("~") + "/Models/myPlaylist/img/" + fileName;
+                //2.保存文件到本地
+                img.SaveAs(path);
+
+                string str = "Models/myPlaylist/img/" + fileName;
+
+                stu.songlistimg = str;
+
+            }
+
+            
+            //修改操作
+            int i = 0;
+            using (musicDBEntities5 contxt = new musicDBEntities5())
+            {
+                //查询id
+               songlist user = contxt.songlist.FirstOrDefault(m => m.songListId == stu.songListId);
+
+                //修改
+                user.songListName = stu.songListName;
+                user.songlistimg = stu.songlistimg;
+                user.introduce = stu.introduce;
+                user.tags = stu.tags;
+                user.typeId = stu.typeId;
+                user.songListStateId = stu.songListStateId;
+                i = contxt.SaveChanges();
+
+            }
+
+            if(i>0)
+            {
+                return Content("<script>alert('修改成功！！'); window.location.href = '/mine/myHomePage';</script>");
+            }
+            else
+            {
+                return Content("<script>alert('修改失败！！'); window.location.href = '/mine/editPlaylist';</script>");
+            }
+        }
+
+
+
+        // 删除歌单里的歌曲
+        public ActionResult deleteSong(int id)
+        {
+
+            int i = 0;
+  
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                //通过songId查询数据---查询
+                songListWithSong user = contxt.songListWithSong.FirstOrDefault(m => m.songId == id);
+                    //删除
+                    contxt.songListWithSong.Remove(user);
+                //保存
+                i= contxt.SaveChanges();
+                }
+
+                if (i > 0)
+                    return Content("<script>alert('删除成功！！')</script>");
+                else
+                    return Content("<script>alert('删除失败！！')</script>");
+            
+           
+        }
+
+
+        //收藏歌单
+        public ActionResult collectionOfPlaylists(int ids)
+        {
+            int id = 0;
+            userr users = null;
+            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            {
+
+            }
+            else
+            {
+                string usernames = Request.Cookies["name"].Value.ToString();
+                string passwords = Request.Cookies["word"].Value.ToString();
+
+                //实例化实体类
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    users = contxt.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
+
+                }
+            }
+            if (users == null)
+            {
+                //注销登录
+                Logout();
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+
+            string username = Request.Cookies["name"].Value.ToString();
+            string password = Request.Cookies["word"].Value.ToString();
+            List<userr> listlogner = new List<userr>();
+            using (musicDBEntities5 contxt = new musicDBEntities5())
+            {
+                string sql = "select * from userr where email={0} and password={1}";
+
+                DbRawSqlQuery<userr> listStus = contxt.Database.SqlQuery<userr>(sql, username, password);
+
+                foreach (var item in listStus)
+                {
+                    userr userNew = new userr();
+                    userNew.userid = item.userid;
+                    userNew.loginId = item.loginId;
+                    userNew.password = item.password;
+                    userNew.userName = item.userName;
+                    userNew.userSex = item.userSex;
+                    userNew.email = item.email;
+                    userNew.phone = item.phone;
+                    userNew.userType = item.userType;
+                    userNew.sign = item.sign;
+                    userNew.headSculptureUrl = item.headSculptureUrl;
+                    userNew.registationDate = item.registationDate;
+                    userNew.userStateId = item.userStateId;
+                    id = item.userid;
+                    listlogner.Add(userNew);
+                }
+            }
+
+            ViewData["logner"] = listlogner;
+
+            if (id == 0)
+            {
+                return Content("<script>alert('检测到登录出了问题，请您重新登录，或联系技术服务'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+
+
+            var data = DateTime.Now;
+
+
+            //查询该条数据是否存在
+            userWithSongList stu = null;
+            using (musicDBEntities5 context5 = new musicDBEntities5())
+            {
+                stu = context5.userWithSongList.FirstOrDefault(m => m.userId == id&m.songListId==ids);
+
+             
+
+            }
+
+            if (stu == null)
+            {
+                int i = 0;
+                //收藏
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    userWithSongList user = new userWithSongList();
+                    user.userId = id;
+                    user.songListId = ids;
+                    user.collectionDate = data;
+                    contxt.userWithSongList.Add(user);
+
+                    i = contxt.SaveChanges();
+
+                }
+
+
+                if (i > 0)
+                {
+                    return Content("true");
+                }
+                else
+                {
+                    return Content("<script>alert('收藏失败！！')</script>");
+                }
+
+            }
+            else
+            {
+                return Content("<script>alert('您已收藏过')</script>");
+            }
+
+
+        }
+    }
+}
