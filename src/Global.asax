@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="MVC__音乐.MvcApplication" Language="C#" %>
