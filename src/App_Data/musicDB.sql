@@ -49,7 +49,9 @@ insert into userr (loginId, password, userName, userSex, email, phone, userType,
 insert into songlist (userid, songListName, typeId, accessCount, introduce, collectionCount, tags, songListStateId, songlistimg, songlistTime) values
  (1, '清晨听的歌', 1, 30, '适合早上听的流行歌。', 5, '清晨', 1, 'Models/myPlaylist/img/tiantian.jpg', '2024-03-01 00:00:00'),
  (1, '民谣时光', 3, 10, '安静的民谣。', 12, '民谣', 1, 'Models/myPlaylist/img/tiantian.jpg', '2024-05-01 00:00:00'),
- (2, '摇滚现场', 2, 50, '大声的摇滚。', 2, '摇滚', 1, 'Models/myPlaylist/img/tiantian.jpg', '2024-04-01 00:00:00');
+ (2, '摇滚现场', 2, 50, '大声的摇滚。', 2, '摇滚', 1, 'Models/myPlaylist/img/tiantian.jpg', '2024-04-01 00:00:00'),
+ (2, '午后流行', 1, 80, '午后的流行歌。', 1, '午后', 1, 'Models/myPlaylist/img/tiantian.jpg', '2024-02-01 00:00:00'),
+ (2, '夜晚流行', 1, 5, '夜晚的流行歌。', 3, '夜晚', 1, 'Models/myPlaylist/img/tiantian.jpg', '2024-08-01 00:00:00');
 insert into songListWithSong (songListId, songId, collectionDate) values
  (1, 1, '2024-03-01 00:00:00'), (1, 2, '2024-03-01 00:00:00'), (1, 6, '2024-03-02 00:00:00'),
  (2, 8, '2024-05-01 00:00:00'), (2, 9, '2024-05-01 00:00:00'),

@@ -605,10 +605,10 @@ namespace MVC__音乐.Controllers
                     using (musicDBEntities5 db = new musicDBEntities5())
                     {
                         String sss = string.Format("select count(*) ssr  from cd left join singer on cd.singerId=singer.singerId where singer.singerId={0} ", id);
-                        foreach (Ranking r in db.Database.SqlQuery<Ranking>(sss))
+                        foreach (int r in db.Database.SqlQuery<int>(sss))
                         {
                             Ranking cdd = new Ranking();
-                            cdd.Score = r.Score;
+                            cdd.Score = r;
                             mo.Add(cdd);
                         }
                     }

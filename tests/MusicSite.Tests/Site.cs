@@ -38,7 +38,7 @@ namespace MusicSite.Tests
         protected T Open<T>(T controller, bool loggedIn = true, FakeContext context = null) where T : Controller
         {
             context = context ?? new FakeContext(Root);
-            if (loggedIn)
+            if (loggedIn && context.Request.Cookies["name"] == null)
             {
                 context.Request.Cookies.Add(new HttpCookie("name", Email));
                 context.Request.Cookies.Add(new HttpCookie("word", Password));
