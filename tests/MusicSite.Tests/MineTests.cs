@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using MVC__音乐.Controllers;
+using MVC__音乐.Models;
+using Xunit;
+
+namespace MusicSite.Tests
+{
+    public class MineTests : Site
+    {
+        private const string Reload = "<script> window.opener.location.href=window.opener.location.href;window.close();</script>";
+
+        private class Upload : HttpPostedFileBase
+        {
+            public override string FileName { get { return "cover.png"; } }
+            public override void SaveAs(string filename) { File.WriteAllText(filename, "png"); }
+        }
+
+        private static int Count(List<songListWithSongs> counts, int songListId)
+        {
+            return counts.Single(c => c.songListId == songListId).count;
+        }
+
+        [Fact]
+        public void PlainPagesAreViews()
+        {
+            Assert.IsType<ViewResult>(Open(new mineController()).Index());
+            Assert.IsType<ViewResult>(Open(new APIController()).Index());
+            Assert.IsType<ViewResult>(Open(new mineController()).AddPlaylist());
+            var controller = Open(new mineController());
+            Assert.IsType<ViewResult>(controller.SCtian());
+            Assert.Equal("天天", Assert.Single((List<userr>)controller.ViewData["logner"]).userName);
+        }
+
+        [Fact]
+        public void NewPlaylistShowsOnMyHomePage()
+        {
+            var added = Open(new mineController()).AddPlaylist(new songlist { songListName = "新歌单", typeId = 2, introduce = "新的", tags = "新" });
+            Assert.Equal(Reload, Text(added));
+            var controller = Open(new mineController());
+            Assert.IsType<ViewResult>(controller.myHomePage());
+            var mine = (List<songlist>)controller.ViewBag.stulist;
+            Assert.Equal(new[] { "清晨听的歌", "民谣时光", "新歌单" }, mine.Select(l => l.songListName));
+            Assert.Equal("Models/myPlaylist/img/tiantian.jpg", mine.Last().songlistimg);
+            Assert.Equal(3, Count((List<songListWithSongs>)controller.ViewBag.ssrtt, 1));
+        }
+
+        [Fact]
+        public void PlaylistPageShowsOwnerAndSongs()
+        {
+            var controller = Open(new mineController());
+            Assert.IsType<ViewResult>(controller.playlistDetails(1));
+            var list = Assert.Single((List<songlists>)controller.ViewBag.stulist);
+            Assert.Equal("天天", list.userName);
+            Assert.Equal(new[] { "晨光", "微风", "海风" }, ((List<gedan>)controller.ViewBag.selcct).Select(g => g.songName));
+        }
+
+        [Fact]
+        public void EditPlaylistSavesAnUploadOrKeepsTheImage()
+        {
+            var form = Open(new mineController());
+            form.editPlaylist(2);
+            Assert.Equal(3, ((List<type>)form.ViewData["typesOfs"]).Count);
+            var old = Assert.Single((List<songlists>)form.ViewData["selcct"]);
+
+            var edit = new songlists { songListId = 2, songListName = "民谣新编", typeId = 1, introduce = "改过", tags = "新", songListStateId = 1, songlistimg = old.songlistimg };
+            Assert.Equal("<script>alert('修改成功！！'); window.location.href = '/mine/myHomePage';</script>", Text(Open(new mineController()).editPlaylist(null, edit)));
+            using (var db = new musicDBEntities5())
+            {
+                var saved = db.songlist.Single(l => l.songListId == 2);
+                Assert.Equal("民谣新编", saved.songListName);
+                Assert.Equal("Models/myPlaylist/img/tiantian.jpg", saved.songlistimg);
+            }
+
+            Text(Open(new mineController()).editPlaylist(new Upload(), edit));
+            Assert.True(File.Exists(Path.Combine(Root, "Models/myPlaylist/img/cover.png")));
+            using (var db = new musicDBEntities5())
+                Assert.Equal("Models/myPlaylist/img/cover.png", db.songlist.Single(l => l.songListId == 2).songlistimg);
+        }
+
+        [Fact]
+        public void DeletePlaylistRemovesItAndItsSongLinks()
+        {
+            Assert.Equal("<script>alert('删除成功！！'); window.location.href = '/mine/myHomePage';</script>", Text(Open(new mineController()).deletePlaylist(1)));
+            using (var db = new musicDBEntities5())
+            {
+                Assert.False(db.songlist.Any(l => l.songListId == 1));
+                Assert.False(db.songListWithSong.Any(l => l.songListId == 1));
+                Assert.Equal(4, db.songListWithSong.Count());
+            }
+        }
+
+        [Fact]
+        public void DeleteSongRemovesItsLink()
+        {
+            Assert.Equal("<script>alert('删除成功！！')</script>", Text(Open(new mineController()).deleteSong(6)));
+            using (var db = new musicDBEntities5())
+                Assert.False(db.songListWithSong.Any(l => l.songId == 6));
+        }
+
+        [Fact]
+        public void CollectingAPlaylistTwice()
+        {
+            Assert.Equal("true", Text(Open(new mineController()).collectionOfPlaylists(1)));
+            Assert.Equal("<script>alert('您已收藏过')</script>", Text(Open(new mineController()).collectionOfPlaylists(1)));
+            using (var db = new musicDBEntities5())
+                Assert.Equal(1, db.userWithSongList.Count(u => u.userId == 1 && u.songListId == 1));
+        }
+
+        [Fact]
+        public void FavouritesListWhatIHaveCollected()
+        {
+            var playlists = Open(new mineController());
+            playlists.myFavorites();
+            Assert.Equal("摇滚现场", Assert.Single((List<userWithSongLists>)playlists.ViewBag.stulist).songListName);
+            Assert.Equal(2, Count((List<songListWithSongs>)playlists.ViewBag.ssrtt, 3));
+
+            var albums = Open(new mineController());
+            albums.myFavoriteAlbum();
+            Assert.Equal(new[] { "晨光 林一", "Thunder Lee Four" }, ((List<AlbumDetail>)albums.ViewBag.stulist).Select(a => a.CDName + " " + a.singerName));
+        }
+
+        [Fact]
+        public void FollowedSingersPageByFour()
+        {
+            var model = Assert.IsType<myPagedList>(Assert.IsType<ViewResult>(Open(new mineController()).myFocus(2)).Model);
+            Assert.Equal("王五", Assert.Single(model.stulistsss).singerName);
+            Assert.Equal(2, model.stulistsss.PageCount);
+        }
+
+        [Fact]
+        public void MyPagesSendToLogInWithoutCookies()
+        {
+            var controller = Open(new mineController(), loggedIn: false);
+            var results = new Func<ActionResult>[]
+            {
+                controller.myHomePage, () => controller.playlistDetails(1), () => controller.AddPlaylist(new songlist()),
+                controller.myFavorites, controller.myFavoriteAlbum, () => controller.myFocus(1), controller.SCtian,
+                () => controller.editPlaylist(1), () => controller.collectionOfPlaylists(1),
+            };
+            Assert.All(results, result => Assert.Equal(SendsToLogIn, Text(result())));
+        }
+    }
+}
