@@ -153,7 +153,6 @@ namespace MVC__音乐.Controllers
             veti = cre;
             msg.Body = "你的验证码是" + cre;
             SmtpClient smtp = new SmtpClient();
-            smtp.Host = "smtp.qq.com";
             smtp.EnableSsl = true;//启用SSL加密
             smtp.UseDefaultCredentials = false;
             smtp.Credentials = new NetworkCredential(/*需要填写你的qq账户*/"music-sender@mail.example", "YOUR_SMTP_AUTH_CODE"/*填写你QQ邮箱的授权码*/);

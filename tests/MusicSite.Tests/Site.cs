@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
-using MVC__音乐.Models;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,21 +18,31 @@ namespace MusicSite.Tests
     {
         public const string Email = "tian@example.com", Password = "123456";
         protected readonly string Root = Path.Combine(Path.GetTempPath(), "musicsite-tests");
+        protected static readonly string Repo = FindRepo(AppDomain.CurrentDomain.BaseDirectory);
+
+        static Site()
+        {
+            // Mono's System.Web takes the config system over when its runtime starts: hand it back to App.config.
+            var appConfig = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            new HttpResponse(TextWriter.Null);
+            typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new[] { appConfig });
+        }
+
+        private static string FindRepo(string dir)
+        {
+            return File.Exists(Path.Combine(dir, "src/App_Data/musicDB.sql")) ? dir : FindRepo(Path.GetDirectoryName(dir));
+        }
 
         protected Site()
         {
             Directory.CreateDirectory(Path.Combine(Root, "Models/myPlaylist/img"));
             var db = Path.Combine(Root, "musicDB.sqlite");
             File.Delete(db);
-            var dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "src/App_Data/musicDB.sql"))) dir = Path.GetDirectoryName(dir);
             var sqlite = Process.Start(new ProcessStartInfo("sqlite3", db) { RedirectStandardInput = true, UseShellExecute = false });
-            sqlite.StandardInput.Write(File.ReadAllText(Path.Combine(dir, "src/App_Data/musicDB.sql")));
+            sqlite.StandardInput.Write(File.ReadAllText(Path.Combine(Repo, "src/App_Data/musicDB.sql")));
             sqlite.StandardInput.Close();
             sqlite.WaitForExit();
             AppDomain.CurrentDomain.SetData("DataDirectory", Root);
-            // Mono's System.Web swaps the config system once a request object exists: let EF read App.config first.
-            using (var context = new musicDBEntities5()) Assert.NotNull(context.Database.Connection);
         }
 
         /// <summary>Joins the controller to a new fake request, logged in as the seeded user when asked.</summary>
