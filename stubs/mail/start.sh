@@ -6,7 +6,7 @@ set -e
 cd "$(dirname "$0")/../.."
 mkdir -p run
 [ -f run/smtp-cert.pem ] || openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -keyout run/smtp-key.pem \
-  -out run/smtp-cert.pem -subj "/CN=localhost" -addext "subjectAltName=DNS:localhost,DNS:127.0.0.1,IP:127.0.0.1" 2> /dev/null
+  -out run/smtp-cert.pem -subj "/CN=localhost/O=mail stand-in $(date +%s%N)" -addext "subjectAltName=DNS:localhost,DNS:127.0.0.1,IP:127.0.0.1" 2> /dev/null
 cert-sync --user run/smtp-cert.pem > /dev/null
 OPENSSL_CONF=stubs/mail/openssl.cnf PYTHONPATH=stubs/mail /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 \
   --tlscert run/smtp-cert.pem --tlskey run/smtp-key.pem -c anylogin.AnyLogin run/mail > run/smtp.log 2>&1 &
