@@ -10,11 +10,6 @@ namespace MusicSite.Tests
 {
     public class BrowseTests : Site
     {
-        private static myPagedList Page(ActionResult result)
-        {
-            return Assert.IsType<myPagedList>(Assert.IsType<ViewResult>(result).Model);
-        }
-
         [Fact]
         public void ChartsShowTheListsThatIndexLeaves()
         {

@@ -127,7 +127,7 @@ namespace MusicSite.Tests
         [Fact]
         public void FollowedSingersPageByFour()
         {
-            var model = Assert.IsType<myPagedList>(Assert.IsType<ViewResult>(Open(new mineController()).myFocus(2)).Model);
+            var model = Page(Open(new mineController()).myFocus(2));
             Assert.Equal("王五", Assert.Single(model.stulistsss).singerName);
             Assert.Equal(2, model.stulistsss.PageCount);
         }

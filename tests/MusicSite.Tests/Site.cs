@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
+using MVC__音乐.Models;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -56,6 +57,11 @@ namespace MusicSite.Tests
             }
             controller.ControllerContext = new ControllerContext(context, new RouteData(), controller);
             return controller;
+        }
+
+        protected static myPagedList Page(ActionResult result)
+        {
+            return Assert.IsType<myPagedList>(Assert.IsType<ViewResult>(result).Model);
         }
 
         protected static string Text(ActionResult result)
