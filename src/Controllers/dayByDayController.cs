@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Mail;
 using System.Security.Cryptography;
 using System.Web;
+using System.Web.Caching;
 using System.Web.Mvc;
 
 namespace MVC__音乐.Controllers
@@ -66,7 +67,7 @@ namespace MVC__音乐.Controllers
                         cookieName.Value = sst.email;
                         HttpCookie cookieWord = new HttpCookie("word");
                         cookieWord.Expires = DateTime.Now.AddDays(7);
-                        cookieWord.Value = sst.password;
+                        cookieWord.Value = WordCookie.Protect(sst.password);
                         Response.Cookies.Add(cookieName); //写入新的cookie
                         Response.Cookies.Add(cookieWord); //写入新的cookie
                     }
@@ -77,10 +78,15 @@ namespace MVC__音乐.Controllers
                         cookieName.Value = sst.email;
                         HttpCookie cookieWord = new HttpCookie("word");
                         cookieWord.Expires = DateTime.Now.AddDays(7);//设置cookie在七天之后过时
-                        cookieWord.Value = sst.password;
+                        cookieWord.Value = WordCookie.Protect(sst.password);
                         Response.Cookies.Add(cookieName); //写入新的cookie
                         Response.Cookies.Add(cookieWord); //写入新的cookie
                     }
+                }
+                else  //不记住密码：不设过期时间，关闭浏览器即失效
+                {
+                    Response.Cookies.Add(new HttpCookie("name", sst.email));
+                    Response.Cookies.Add(new HttpCookie("word", WordCookie.Protect(sst.password)));
                 }
                 return Content("<script>alert('登录成功！！'); window.location.href = '/dayByDay/Index';</script>");
             }
@@ -104,14 +110,15 @@ namespace MVC__音乐.Controllers
         [HttpPost]
         public ActionResult registered(userr lodoo)//提交注册信息
         {
-            //接受注册信息
-            if (lodoo.phone != Session["yzm"].ToString())
+            //接受注册信息（验证码须是发到这个邮箱的那一个）
+            if (Session["yzm"] == null || lodoo.phone != Session["yzm"].ToString() || lodoo.email != (string)Session["yzmEmail"])
             {
                 Response.Write("<script>alert('验证码不对')</script>");
                 return View();
             }
             else
             {
+                Session["yzm"] = null;  //验证码只能用一次
                 //主要接受用户名，密码
                 String name = lodoo.userName;
                 String email = lodoo.email;
@@ -145,6 +152,11 @@ namespace MVC__音乐.Controllers
         {
             int count = 1;
             string veti = string.Empty;
+            //同一个邮箱一分钟内只发一次验证码
+            if (HttpRuntime.Cache.Add("yzm" + Txt, Txt, null, DateTime.Now.AddMinutes(1), Cache.NoSlidingExpiration, CacheItemPriority.Normal, null) != null)
+            {
+                return 0;
+            }
             MailMessage msg = new MailMessage();
             msg.From = new MailAddress(/*需要填写你的*/"music-sender@mail.example", "天天音乐");
             msg.To.Add(new MailAddress(Txt));
@@ -157,7 +169,10 @@ namespace MVC__音乐.Controllers
             smtp.UseDefaultCredentials = false;
             smtp.Credentials = new NetworkCredential(/*需要填写你的qq账户*/"music-sender@mail.example", "YOUR_SMTP_AUTH_CODE"/*填写你QQ邮箱的授权码*/);
             Session["yzm"] = veti;
+            Session["yzmEmail"] = Txt;
             smtp.Send(msg);
+            smtp.Dispose();
+            msg.Dispose();
             return count;
         }
 
@@ -203,14 +218,14 @@ namespace MVC__音乐.Controllers
             userr hc = null;
             //进入界面判断数据库cookie值（先验证是否为空）
 
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -226,7 +241,7 @@ namespace MVC__音乐.Controllers
             {
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -302,7 +317,7 @@ namespace MVC__音乐.Controllers
                         cddr.CDId = s.CDId;
                         cddr.CDName = s.CDName;
                         cddr.coverUrl = s.coverUrl;
-                        cddr.songCount = s.collectionCount;
+                        cddr.songCount = s.songCount;
                         cddr.publishDate = s.publishDate;
                         cddr.introduce = s.introduce;
                         cddr.singerId = s.singerId;
@@ -489,7 +504,7 @@ namespace MVC__音乐.Controllers
                     cddr.CDId = r.CDId;
                     cddr.CDName = r.CDName;
                     cddr.coverUrl = r.coverUrl;
-                    cddr.songCount = r.collectionCount;
+                    cddr.songCount = r.songCount;
                     cddr.publishDate = r.publishDate;
                     cddr.introduce = r.introduce;
                     cddr.singerId = r.singerId;
@@ -529,14 +544,14 @@ namespace MVC__音乐.Controllers
             userr hc = null;
             //进入界面判断数据库cookie值（先验证是否为空）
 
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -552,7 +567,7 @@ namespace MVC__音乐.Controllers
             {
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -623,7 +638,7 @@ namespace MVC__音乐.Controllers
                             cddr.CDId = r.CDId;
                             cddr.CDName = r.CDName;
                             cddr.coverUrl = r.coverUrl;
-                            cddr.songCount = r.collectionCount;
+                            cddr.songCount = r.songCount;
                             cddr.publishDate = r.publishDate;
                             cddr.introduce = r.introduce;
                             cddr.singerId = r.singerId;
@@ -643,14 +658,14 @@ namespace MVC__音乐.Controllers
         public ActionResult MusicZJ(int? id = 1)
         {
             userr hc = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -666,7 +681,7 @@ namespace MVC__音乐.Controllers
             {
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -701,7 +716,7 @@ namespace MVC__音乐.Controllers
                         cddr.CDId = r.CDId;
                         cddr.CDName = r.CDName;
                         cddr.coverUrl = r.coverUrl;
-                        cddr.songCount = r.collectionCount;
+                        cddr.songCount = r.songCount;
                         cddr.publishDate = r.publishDate;
                         cddr.introduce = r.introduce;
                         cddr.singerId = r.singerId;
@@ -722,7 +737,6 @@ namespace MVC__音乐.Controllers
                         cddr.CDName = r.CDName;
                         cddr.songCount = r.songCount;
                         cddr.coverUrl = r.coverUrl;
-                        cddr.songCount = r.collectionCount;
                         cddr.publishDate = r.publishDate;
                         cddr.introduce = r.introduce;
                         cddr.singerId = r.singerId;
@@ -766,14 +780,14 @@ namespace MVC__音乐.Controllers
             userr hc = null;
             //进入界面判断数据库cookie值（先验证是否为空）
 
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -789,7 +803,7 @@ namespace MVC__音乐.Controllers
             {
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -849,14 +863,14 @@ namespace MVC__音乐.Controllers
             userr hc = null;
             //进入界面判断数据库cookie值（先验证是否为空）
 
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -872,7 +886,7 @@ namespace MVC__音乐.Controllers
             {
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -930,14 +944,14 @@ namespace MVC__音乐.Controllers
             userr hc = null;
             //进入界面判断数据库cookie值（先验证是否为空）
 
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -953,7 +967,7 @@ namespace MVC__音乐.Controllers
             {
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -1012,14 +1026,14 @@ namespace MVC__音乐.Controllers
             userr hc = null;
             //进入界面判断数据库cookie值（先验证是否为空）
 
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -1035,7 +1049,7 @@ namespace MVC__音乐.Controllers
             {
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -1091,14 +1105,14 @@ namespace MVC__音乐.Controllers
             userr hc = null;
             //进入界面判断数据库cookie值（先验证是否为空）
 
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -1114,7 +1128,7 @@ namespace MVC__音乐.Controllers
             {
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -1173,14 +1187,14 @@ namespace MVC__音乐.Controllers
         public ActionResult SelectMUSIC(song stu, int? page = 1)
         {
             userr hc = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -1196,7 +1210,7 @@ namespace MVC__音乐.Controllers
             {
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -1252,14 +1266,14 @@ namespace MVC__音乐.Controllers
             Session["pa"] = 0;
             int userid = 0;
             userr hc = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -1276,7 +1290,7 @@ namespace MVC__音乐.Controllers
                 
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -1364,14 +1378,14 @@ namespace MVC__音乐.Controllers
         {
             int userid = 0;
             userr hc = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -1388,7 +1402,7 @@ namespace MVC__音乐.Controllers
 
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -1437,7 +1451,7 @@ namespace MVC__音乐.Controllers
                     int paid = pai ?? default(int);
                     if (leid == 0)
                     {
-                        leid = int.Parse(Session["zzp"].ToString());
+                        leid = Convert.ToInt32(Session["zzp"]);
                     }
                     else {
                         if (leid == 25)
@@ -1452,7 +1466,7 @@ namespace MVC__音乐.Controllers
                     }
                     if (paid == 0)
                     {
-                        paid = int.Parse(Session["pa"].ToString());
+                        paid = Convert.ToInt32(Session["pa"]);
                     }
                     else {
                         Session["pa"] =paid;
@@ -1461,8 +1475,8 @@ namespace MVC__音乐.Controllers
 
                     List<Ranking> sst = new List<Ranking>();
                     Ranking strs = new Ranking();
-                    strs.Score = int.Parse(Session["zzp"].ToString());
-                    strs.Rank = int.Parse(Session["pa"].ToString()); ;
+                    strs.Score = Convert.ToInt32(Session["zzp"]);
+                    strs.Rank = Convert.ToInt32(Session["pa"]); ;
                     sst.Add(strs);
                     ViewData["ssrt"] = sst;
                     List<songlists> mobeee = new List<songlists>();    //存入
@@ -1538,14 +1552,14 @@ namespace MVC__音乐.Controllers
         {
             int userid = 0;
             userr hc = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)  //获取Cookie值
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)  //获取Cookie值
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 using (musicDBEntities5 db = new musicDBEntities5()) //using语句结束自动关闭数据库连接
                 {
                     hc = db.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
@@ -1562,7 +1576,7 @@ namespace MVC__音乐.Controllers
 
                 //使用cookie查找对应的用户
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> logge = new List<userr>();
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
@@ -1611,7 +1625,7 @@ namespace MVC__音乐.Controllers
                     int paid = pai ?? default(int);
                     if (leid == 0)
                     {
-                        leid = int.Parse(Session["zzp"].ToString());
+                        leid = Convert.ToInt32(Session["zzp"]);
                     }
                     else
                     {
@@ -1627,7 +1641,7 @@ namespace MVC__音乐.Controllers
                     }
                     if (paid == 0)
                     {
-                        paid = int.Parse(Session["pa"].ToString());
+                        paid = Convert.ToInt32(Session["pa"]);
                     }
                     else
                     {
@@ -1637,8 +1651,8 @@ namespace MVC__音乐.Controllers
 
                     List<Ranking> sst = new List<Ranking>();
                     Ranking strs = new Ranking();
-                    strs.Score = int.Parse(Session["zzp"].ToString());
-                    strs.Rank = int.Parse(Session["pa"].ToString()); ;
+                    strs.Score = Convert.ToInt32(Session["zzp"]);
+                    strs.Rank = Convert.ToInt32(Session["pa"]); ;
                     sst.Add(strs);
                     ViewData["ssrt"] = sst;
                     List<songlists> mobeee = new List<songlists>();    //存入

@@ -31,20 +31,49 @@ namespace MVC__音乐.Controllers
             return Content("<script>alert('已退出账号！！'); window.location.href = '/dayByDay/Index';</script>");
         }
 
+        //当前登录的用户，cookie不对时注销登录并返回null
+        private userr loginUser()
+        {
+            userr users = null;
+            if (Request.Cookies["name"] != null && Request.Cookies["word"] != null)
+            {
+                string usernames = Request.Cookies["name"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
+                using (musicDBEntities5 contxt = new musicDBEntities5())
+                {
+                    users = contxt.userr.FirstOrDefault(m => m.email == usernames && m.password == passwords);
+                }
+            }
+            if (users == null)
+            {
+                Logout();
+            }
+            return users;
+        }
+
+        //歌单是否是这个用户自己的
+        private bool ownsPlaylist(userr users, int? songListId)
+        {
+            using (musicDBEntities5 contxt = new musicDBEntities5())
+            {
+                return contxt.songlist.Any(m => m.songListId == songListId && m.userid == users.userid);
+            }
+        }
+
         //我的主页
         public ActionResult myHomePage()
         {
             //获取userid
             int userid = 0;
             userr users = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
 
                 //实例化实体类
                 using (musicDBEntities5 contxt = new musicDBEntities5())
@@ -64,7 +93,7 @@ namespace MVC__音乐.Controllers
         
 
                 string username = Request.Cookies["name"].Value.ToString();
-                string password = Request.Cookies["word"].Value.ToString();
+                string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
                 List<userr> listlogner = new List<userr>();
                 using (musicDBEntities5 contxt = new musicDBEntities5())
                 {
@@ -158,14 +187,14 @@ namespace MVC__音乐.Controllers
         public ActionResult playlistDetails(int? id = 1)
         {
             userr users = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
 
                 //实例化实体类
                 using (musicDBEntities5 contxt = new musicDBEntities5())
@@ -183,7 +212,7 @@ namespace MVC__音乐.Controllers
 
 
             string username = Request.Cookies["name"].Value.ToString();
-            string password = Request.Cookies["word"].Value.ToString();
+            string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
             List<userr> listlogner = new List<userr>();
             using (musicDBEntities5 contxt = new musicDBEntities5())
             {
@@ -295,14 +324,14 @@ namespace MVC__音乐.Controllers
         public ActionResult AddPlaylist(songlist sst)
         {
             userr users = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
 
                 //实例化实体类
                 using (musicDBEntities5 contxt = new musicDBEntities5())
@@ -321,7 +350,7 @@ namespace MVC__音乐.Controllers
 
 
             string username = Request.Cookies["name"].Value.ToString();
-            string password = Request.Cookies["word"].Value.ToString();
+            string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
             List<userr> listlogner = new List<userr>();
             using (musicDBEntities5 contxt = new musicDBEntities5())
             {
@@ -386,14 +415,14 @@ namespace MVC__音乐.Controllers
         {
             int userid = 0;
             userr users = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
 
                 //实例化实体类
                 using (musicDBEntities5 contxt = new musicDBEntities5())
@@ -411,7 +440,7 @@ namespace MVC__音乐.Controllers
 
 
             string username = Request.Cookies["name"].Value.ToString();
-            string password = Request.Cookies["word"].Value.ToString();
+            string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
             List<userr> listlogner = new List<userr>();
             using (musicDBEntities5 contxt = new musicDBEntities5())
             {
@@ -502,14 +531,14 @@ namespace MVC__音乐.Controllers
         {
             int userid = 0;
             userr users = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
 
                 //实例化实体类
                 using (musicDBEntities5 contxt = new musicDBEntities5())
@@ -527,7 +556,7 @@ namespace MVC__音乐.Controllers
 
 
             string username = Request.Cookies["name"].Value.ToString();
-            string password = Request.Cookies["word"].Value.ToString();
+            string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
             List<userr> listlogner = new List<userr>();
             using (musicDBEntities5 contxt = new musicDBEntities5())
             {
@@ -594,14 +623,14 @@ namespace MVC__音乐.Controllers
         {
             int userid = 0;
             userr users = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
 
                 //实例化实体类
                 using (musicDBEntities5 contxt = new musicDBEntities5())
@@ -619,7 +648,7 @@ namespace MVC__音乐.Controllers
 
 
             string username = Request.Cookies["name"].Value.ToString();
-            string password = Request.Cookies["word"].Value.ToString();
+            string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
             List<userr> listlogner = new List<userr>();
             using (musicDBEntities5 contxt = new musicDBEntities5())
             {
@@ -688,14 +717,14 @@ namespace MVC__音乐.Controllers
         {
             int userid = 0;
             userr users = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
 
                 //实例化实体类
                 using (musicDBEntities5 contxt = new musicDBEntities5())
@@ -713,7 +742,7 @@ namespace MVC__音乐.Controllers
 
 
             string username = Request.Cookies["name"].Value.ToString();
-            string password = Request.Cookies["word"].Value.ToString();
+            string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
             List<userr> listlogner = new List<userr>();
             using (musicDBEntities5 contxt = new musicDBEntities5())
             {
@@ -755,7 +784,16 @@ namespace MVC__音乐.Controllers
         //删除歌单
         public ActionResult deletePlaylist(int? id = 1)
         {
-
+            userr users = loginUser();
+            if (users == null)
+            {
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+            //只能删除自己的歌单
+            if (!ownsPlaylist(users, id))
+            {
+                return Content("<script>alert('删除失败！！'); window.location.href = '/mine/myHomePage';</script>");
+            }
 
             //查询带有当前歌单的歌曲这是单中间表数量
             int i = 0;
@@ -821,14 +859,14 @@ namespace MVC__音乐.Controllers
         {
             int userid = 0;
             userr users = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
 
                 //实例化实体类
                 using (musicDBEntities5 contxt = new musicDBEntities5())
@@ -845,7 +883,7 @@ namespace MVC__音乐.Controllers
             }
 
             string username = Request.Cookies["name"].Value.ToString();
-            string password = Request.Cookies["word"].Value.ToString();
+            string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
             List<userr> listlogner = new List<userr>();
             using (musicDBEntities5 contxt = new musicDBEntities5())
             {
@@ -934,12 +972,27 @@ namespace MVC__音乐.Controllers
         [HttpPost]
         public ActionResult editPlaylist(HttpPostedFileBase img, songlists stu)
         {
+            userr users = loginUser();
+            if (users == null)
+            {
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+            //只能修改自己的歌单
+            if (!ownsPlaylist(users, stu.songListId))
+            {
+                return Content("<script>alert('修改失败！！'); window.location.href = '/mine/editPlaylist';</script>");
+            }
 
             //执行图片上传操作
             if (img != null)
             {
-                //只取上传文件的文件名部分
-                string fileName = Path.GetFileName(img.FileName);
+                //只收图片，以新的文件名保存，不覆盖已有的文件
+                string extension = Path.GetExtension(img.FileName).ToLower();
+                if (!new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(extension))
+                {
+                    return Content("<script>alert('修改失败！！'); window.location.href = '/mine/editPlaylist';</script>");
+                }
+                string fileName = Guid.NewGuid().ToString("N") + extension;
                 //获取当前应用程序在服务器上的物理文件系统路径
                 string path = Server.MapPath("~") + "/Models/myPlaylist/img/" + fileName;
                 //2.保存文件到本地
@@ -983,17 +1036,30 @@ namespace MVC__音乐.Controllers
 
 
         // 删除歌单里的歌曲
-        public ActionResult deleteSong(int id)
+        public ActionResult deleteSong(int id, int songListId)
         {
+            userr users = loginUser();
+            if (users == null)
+            {
+                return Content("<script>alert('您已修改密码，或其他原因请重新登录'); window.location.href = '/dayByDay/logIn';</script>");
+            }
+            //只能删除自己歌单里的歌曲
+            if (!ownsPlaylist(users, songListId))
+            {
+                return Content("<script>alert('删除失败！！')</script>");
+            }
 
             int i = 0;
   
                 using (musicDBEntities5 contxt = new musicDBEntities5())
                 {
-                //通过songId查询数据---查询
-                songListWithSong user = contxt.songListWithSong.FirstOrDefault(m => m.songId == id);
+                //通过songId和歌单id查询数据---查询
+                songListWithSong user = contxt.songListWithSong.FirstOrDefault(m => m.songId == id && m.songListId == songListId);
                     //删除
-                    contxt.songListWithSong.Remove(user);
+                    if (user != null)
+                    {
+                        contxt.songListWithSong.Remove(user);
+                    }
                 //保存
                 i= contxt.SaveChanges();
                 }
@@ -1012,14 +1078,14 @@ namespace MVC__音乐.Controllers
         {
             int id = 0;
             userr users = null;
-            if (Request.Cookies["name"] == null && Request.Cookies["word"] == null)
+            if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)
             {
 
             }
             else
             {
                 string usernames = Request.Cookies["name"].Value.ToString();
-                string passwords = Request.Cookies["word"].Value.ToString();
+                string passwords = WordCookie.Unprotect(Request.Cookies["word"].Value);
 
                 //实例化实体类
                 using (musicDBEntities5 contxt = new musicDBEntities5())
@@ -1037,7 +1103,7 @@ namespace MVC__音乐.Controllers
 
 
             string username = Request.Cookies["name"].Value.ToString();
-            string password = Request.Cookies["word"].Value.ToString();
+            string password = WordCookie.Unprotect(Request.Cookies["word"].Value);
             List<userr> listlogner = new List<userr>();
             using (musicDBEntities5 contxt = new musicDBEntities5())
             {

@@ -61,6 +61,7 @@ namespace MusicSite.Tests
             var album = Assert.Single((List<AlbumDetail>)controller.ViewBag.moert);
             Assert.Equal("晨光", album.CDName);
             Assert.Equal("林一", album.singerName);
+            Assert.Equal(3, album.songCount);
             Assert.Equal(new[] { 1, 2, 3 }, ((List<AlbumDetail>)controller.ViewBag.moaat).Select(s => s.songId));
         }
 

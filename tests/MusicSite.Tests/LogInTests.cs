@@ -11,14 +11,21 @@ namespace MusicSite.Tests
     public class LogInTests : Site
     {
         [Fact]
-        public void LogInWithRememberMeSetsBothCookies()
+        public void LogInSetsCookiesThatHideThePasswordAndOpenTheHomePage()
         {
-            var controller = Open(new dayByDayController(), loggedIn: false);
-            var result = controller.logIn("on", new userr { email = Email, password = Password });
-            Assert.Equal("<script>alert('登录成功！！'); window.location.href = '/dayByDay/Index';</script>", Text(result));
-            Assert.Equal(Email, controller.Response.Cookies["name"].Value);
-            Assert.Equal(Password, controller.Response.Cookies["word"].Value);
-            Assert.True(controller.Response.Cookies["word"].Expires > DateTime.Now.AddDays(6));
+            foreach (var remember in new[] { "on", null })
+            {
+                var controller = Open(new dayByDayController(), loggedIn: false);
+                var result = controller.logIn(remember, new userr { email = Email, password = Password });
+                Assert.Equal("<script>alert('登录成功！！'); window.location.href = '/dayByDay/Index';</script>", Text(result));
+                var word = controller.Response.Cookies["word"];
+                Assert.NotEqual(Password, word.Value);
+                Assert.Equal(remember == null ? DateTime.MinValue : DateTime.Now.AddDays(7).Date, word.Expires.Date);
+                var context = new FakeContext(Root);
+                context.Request.Cookies.Add(controller.Response.Cookies["name"]);
+                context.Request.Cookies.Add(word);
+                Assert.IsType<ViewResult>(Open(new dayByDayController(), context: context).Index());
+            }
         }
 
         [Fact]

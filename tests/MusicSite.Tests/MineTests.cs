@@ -16,7 +16,9 @@ namespace MusicSite.Tests
 
         private class Upload : HttpPostedFileBase
         {
-            public override string FileName { get { return "cover.png"; } }
+            private readonly string name;
+            public Upload(string name) { this.name = name; }
+            public override string FileName { get { return name; } }
             public override void SaveAs(string filename) { File.WriteAllText(filename, "png"); }
         }
 
@@ -76,10 +78,24 @@ namespace MusicSite.Tests
                 Assert.Equal("Models/myPlaylist/img/tiantian.jpg", saved.songlistimg);
             }
 
-            Text(Open(new mineController()).editPlaylist(new Upload(), edit));
-            Assert.True(File.Exists(Path.Combine(Root, "Models/myPlaylist/img/cover.png")));
+            const string failed = "<script>alert('修改失败！！'); window.location.href = '/mine/editPlaylist';</script>";
+            Assert.Equal(failed, Text(Open(new mineController()).editPlaylist(new Upload("cover.aspx"), edit)));
+            var kept = Path.Combine(Root, "Models/myPlaylist/img/tiantian.jpg");
+            File.WriteAllText(kept, "jpg");
+            Text(Open(new mineController()).editPlaylist(new Upload("tiantian.jpg"), edit));
+            Assert.Equal("jpg", File.ReadAllText(kept));
             using (var db = new musicDBEntities5())
-                Assert.Equal("Models/myPlaylist/img/cover.png", db.songlist.Single(l => l.songListId == 2).songlistimg);
+            {
+                var image = db.songlist.Single(l => l.songListId == 2).songlistimg;
+                Assert.Matches("^Models/myPlaylist/img/[0-9a-f]{32}\\.jpg$", image);
+                Assert.True(File.Exists(Path.Combine(Root, image)));
+            }
+            Assert.Empty(Directory.GetFiles(Path.Combine(Root, "Models/myPlaylist/img"), "*.aspx"));
+
+            edit.songListId = 3;
+            Assert.Equal(failed, Text(Open(new mineController()).editPlaylist(null, edit)));
+            using (var db = new musicDBEntities5())
+                Assert.Equal("摇滚现场", db.songlist.Single(l => l.songListId == 3).songListName);
         }
 
         [Fact]
@@ -92,14 +108,27 @@ namespace MusicSite.Tests
                 Assert.False(db.songListWithSong.Any(l => l.songListId == 1));
                 Assert.Equal(4, db.songListWithSong.Count());
             }
+            Assert.Equal("<script>alert('删除失败！！'); window.location.href = '/mine/myHomePage';</script>", Text(Open(new mineController()).deletePlaylist(3)));
+            using (var db = new musicDBEntities5())
+                Assert.True(db.songlist.Any(l => l.songListId == 3));
         }
 
         [Fact]
-        public void DeleteSongRemovesItsLink()
+        public void DeleteSongRemovesOnlyItsLinkInMyPlaylist()
         {
-            Assert.Equal("<script>alert('删除成功！！')</script>", Text(Open(new mineController()).deleteSong(6)));
             using (var db = new musicDBEntities5())
-                Assert.False(db.songListWithSong.Any(l => l.songId == 6));
+            {
+                db.songListWithSong.Add(new songListWithSong { songListId = 2, songId = 6 });
+                db.SaveChanges();
+            }
+            Assert.Equal("<script>alert('删除成功！！')</script>", Text(Open(new mineController()).deleteSong(6, 2)));
+            Assert.Equal("<script>alert('删除失败！！')</script>", Text(Open(new mineController()).deleteSong(6, 2)));
+            Assert.Equal("<script>alert('删除失败！！')</script>", Text(Open(new mineController()).deleteSong(10, 3)));
+            using (var db = new musicDBEntities5())
+            {
+                Assert.Equal(new int?[] { 1 }, db.songListWithSong.Where(l => l.songId == 6).Select(l => l.songListId).ToArray());
+                Assert.True(db.songListWithSong.Any(l => l.songId == 10));
+            }
         }
 
         [Fact]
@@ -141,6 +170,7 @@ namespace MusicSite.Tests
                 controller.myHomePage, () => controller.playlistDetails(1), () => controller.AddPlaylist(new songlist()),
                 controller.myFavorites, controller.myFavoriteAlbum, () => controller.myFocus(1), controller.SCtian,
                 () => controller.editPlaylist(1), () => controller.collectionOfPlaylists(1),
+                () => controller.editPlaylist(null, new songlists { songListId = 1 }), () => controller.deletePlaylist(1), () => controller.deleteSong(6, 1),
             };
             Assert.All(results, result => Assert.Equal(SendsToLogIn, Text(result())));
         }

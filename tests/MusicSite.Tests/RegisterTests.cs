@@ -30,6 +30,7 @@ namespace MusicSite.Tests
             Assert.Equal(1, controller.Mails(address));
             var code = (string)controller.Session["yzm"];
             Assert.Equal(6, code.Length);
+            Assert.Equal(0, controller.Mails(address));
             Assert.Equal("你的验证码是" + code, MailBody());
         }
 
@@ -42,17 +43,29 @@ namespace MusicSite.Tests
             Assert.Equal("<script>alert('注册成功！！'); window.location.href = '/dayByDay/logIn';</script>", Text(result));
             var logIn = Open(new dayByDayController(), loggedIn: false).logIn(null, new userr { email = address, password = "pw1" });
             Assert.Equal("<script>alert('登录成功！！'); window.location.href = '/dayByDay/Index';</script>", Text(logIn));
+            Assert.IsType<ViewResult>(controller.registered(new userr { userName = "又一个", email = address, password = "pw2", phone = MailBody().Substring(6) }));
         }
 
         [Fact]
-        public void AWrongCodeReturnsTheFormAndAddsNoUser()
+        public void ACodeThatIsWrongMissingOrMailedElsewhereReturnsTheFormAndAddsNoUser()
         {
-            var controller = Open(new dayByDayController(), loggedIn: false);
-            controller.Session["yzm"] = "ABC123";
-            Assert.IsType<ViewResult>(controller.registered(new userr { userName = "新人", email = address, password = "pw1", phone = "XYZ789" }));
-            Assert.Equal("<script>alert('验证码不对')</script>", controller.Response.Output.ToString());
+            var wrong = Open(new dayByDayController(), loggedIn: false);
+            wrong.Session["yzm"] = "ABC123";
+            var mailed = Open(new dayByDayController(), loggedIn: false);
+            mailed.Mails(address);
+            var tries = new[]
+            {
+                Tuple.Create(wrong, address, "XYZ789"),
+                Tuple.Create(Open(new dayByDayController(), loggedIn: false), address, "XYZ789"),
+                Tuple.Create(mailed, "other" + address, MailBody().Substring(6)),
+            };
+            foreach (var attempt in tries)
+            {
+                Assert.IsType<ViewResult>(attempt.Item1.registered(new userr { userName = "新人", email = attempt.Item2, password = "pw1", phone = attempt.Item3 }));
+                Assert.Equal("<script>alert('验证码不对')</script>", attempt.Item1.Response.Output.ToString());
+            }
             using (var db = new musicDBEntities5())
-                Assert.False(db.userr.Any(u => u.email == address));
+                Assert.False(db.userr.Any(u => u.email.EndsWith(address)));
         }
     }
 }

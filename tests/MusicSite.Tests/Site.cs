@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
+using MVC__音乐.Controllers;
 using MVC__音乐.Models;
 using Xunit;
 
@@ -53,7 +54,7 @@ namespace MusicSite.Tests
             if (loggedIn && context.Request.Cookies["name"] == null)
             {
                 context.Request.Cookies.Add(new HttpCookie("name", Email));
-                context.Request.Cookies.Add(new HttpCookie("word", Password));
+                context.Request.Cookies.Add(new HttpCookie("word", WordCookie.Protect(Password)));
             }
             controller.ControllerContext = new ControllerContext(context, new RouteData(), controller);
             return controller;
