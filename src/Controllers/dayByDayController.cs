@@ -844,11 +844,11 @@ namespace MVC__音乐.Controllers
                         cosher.Add(cddr);
                     }
                 }
-                int pageCcc = page ?? 1;
-                IPagedList<AlbumDetail> stulistss = cosher.ToPagedList(pageCcc, 10);
-                myPagedList uuu = new myPagedList();
-                uuu.stulistss = stulistss;
-                return View(uuu);
+                int pageNumber = page ?? 1;
+                IPagedList<AlbumDetail> pagedAlbums = cosher.ToPagedList(pageNumber, 10);
+                myPagedList model = new myPagedList();
+                model.pagedAlbums = pagedAlbums;
+                return View(model);
             }
         }
         /// <summary>
@@ -927,11 +927,11 @@ namespace MVC__音乐.Controllers
                         cosher.Add(cddr);
                     }
                 }
-                int pageCcc = page ?? 1;
-                IPagedList<AlbumDetail> stulistss = cosher.ToPagedList(pageCcc, 10);
-                myPagedList uuu = new myPagedList();
-                uuu.stulistss = stulistss;
-                return View(uuu);
+                int pageNumber = page ?? 1;
+                IPagedList<AlbumDetail> pagedAlbums = cosher.ToPagedList(pageNumber, 10);
+                myPagedList model = new myPagedList();
+                model.pagedAlbums = pagedAlbums;
+                return View(model);
             }
         }
 
@@ -1005,11 +1005,11 @@ namespace MVC__音乐.Controllers
                         cosher.Add(cddr);
                     }
                 }
-                    int pageCcc = page ?? 1;
-                    IPagedList<singer> stulists = cosher.ToPagedList(pageCcc, 4);
-                    myPagedList uuu = new myPagedList();
-                    uuu.stulists = stulists;
-                    return View(uuu);
+                    int pageNumber = page ?? 1;
+                    IPagedList<singer> pagedSingers = cosher.ToPagedList(pageNumber, 4);
+                    myPagedList model = new myPagedList();
+                    model.pagedSingers = pagedSingers;
+                    return View(model);
                 
             }
         }
@@ -1087,11 +1087,11 @@ namespace MVC__音乐.Controllers
                         cosher.Add(cddr);
                     }
                 }
-                int pageCcc = page ?? 1;
-                IPagedList<singer> stulists = cosher.ToPagedList(pageCcc, 10);
-                myPagedList uuu = new myPagedList();
-                uuu.stulists = stulists;
-                return View(uuu);
+                int pageNumber = page ?? 1;
+                IPagedList<singer> pagedSingers = cosher.ToPagedList(pageNumber, 10);
+                myPagedList model = new myPagedList();
+                model.pagedSingers = pagedSingers;
+                return View(model);
             }
         }
 
@@ -1170,11 +1170,11 @@ namespace MVC__音乐.Controllers
                         mobe.Add(cddr);
                     }
                 }
-                int pageCcc = page ?? 1;
-                IPagedList<songs> stulist = mobe.ToPagedList(pageCcc, 10);
-                myPagedList uuu = new myPagedList();
-                uuu.stulist = stulist;
-                return View(uuu);
+                int pageNumber = page ?? 1;
+                IPagedList<songs> pagedSongs = mobe.ToPagedList(pageNumber, 10);
+                myPagedList model = new myPagedList();
+                model.pagedSongs = pagedSongs;
+                return View(model);
             }
         }
         /// <summary>
@@ -1252,11 +1252,11 @@ namespace MVC__音乐.Controllers
                         mobe.Add(cddr);
                     }
                 }
-                int pageCcc = page ?? 1;
-                IPagedList<songs> stulist = mobe.ToPagedList(pageCcc, 10);
-                myPagedList uuu = new myPagedList();
-                uuu.stulist = stulist;
-                return View(uuu);
+                int pageNumber = page ?? 1;
+                IPagedList<songs> pagedSongs = mobe.ToPagedList(pageNumber, 10);
+                myPagedList model = new myPagedList();
+                model.pagedSongs = pagedSongs;
+                return View(model);
             }
         }
 
@@ -1364,11 +1364,11 @@ namespace MVC__音乐.Controllers
                             mobeee.Add(cddr);
                         }
                     }
-                    int pageCcc = page ?? 1;
-                    IPagedList<songlists> stulistssss = mobeee.ToPagedList(pageCcc, 10);
-                    myPagedList uuu = new myPagedList();
-                    uuu.stulistssss = stulistssss;
-                    return View(uuu);
+                    int pageNumber = page ?? 1;
+                    IPagedList<songlists> pagedPlaylists = mobeee.ToPagedList(pageNumber, 10);
+                    myPagedList model = new myPagedList();
+                    model.pagedPlaylists = pagedPlaylists;
+                    return View(model);
                 }
             }
         }
@@ -1538,11 +1538,11 @@ namespace MVC__音乐.Controllers
                             mobeee.Add(cddr);
                         }
                     }
-                    int pageCcc = page ?? 1;
-                    IPagedList<songlists> stulistssss = mobeee.ToPagedList(pageCcc, 10);
-                    myPagedList uuu = new myPagedList();
-                    uuu.stulistssss = stulistssss;
-                    return View(uuu);
+                    int pageNumber = page ?? 1;
+                    IPagedList<songlists> pagedPlaylists = mobeee.ToPagedList(pageNumber, 10);
+                    myPagedList model = new myPagedList();
+                    model.pagedPlaylists = pagedPlaylists;
+                    return View(model);
                 }
             }
         }
@@ -1715,11 +1715,11 @@ namespace MVC__音乐.Controllers
                             mobeee.Add(cddr);
                         }
                     }
-                    int pageCcc = page ?? 1;
-                    IPagedList<songlists> stulistssss = mobeee.ToPagedList(pageCcc, 10);
-                    myPagedList uuu = new myPagedList();
-                    uuu.stulistssss = stulistssss;
-                    return View(uuu);
+                    int pageNumber = page ?? 1;
+                    IPagedList<songlists> pagedPlaylists = mobeee.ToPagedList(pageNumber, 10);
+                    myPagedList model = new myPagedList();
+                    model.pagedPlaylists = pagedPlaylists;
+                    return View(model);
                 }
             }
         }

@@ -703,13 +703,13 @@ namespace MVC__音乐.Controllers
             }
 
 
-            int pa = page ?? 1;
-            var kk = listsingers.ToPagedList(pa, 4);
+            int pageNumber = page ?? 1;
+            var pagedFollowedSingers = listsingers.ToPagedList(pageNumber, 4);
 
             //实例化帮助类
-            myPagedList hlpList = new myPagedList();
-            hlpList.stulistsss = kk;
-            return View(hlpList);
+            myPagedList model = new myPagedList();
+            model.pagedFollowedSingers = pagedFollowedSingers;
+            return View(model);
         }
 
         //我听过的

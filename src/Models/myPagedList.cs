@@ -6,12 +6,12 @@ namespace MVC__音乐.Models
     /// </summary>
     public class myPagedList
     {
-        public IPagedList<songs> stulist{ get; set; }
-        public PagedList.IPagedList<singer> stulists { get; set; }
+        public IPagedList<songs> pagedSongs { get; set; }
+        public IPagedList<singer> pagedSingers { get; set; }
 
-        public PagedList.IPagedList<AlbumDetail> stulistss { get; set; }
+        public IPagedList<AlbumDetail> pagedAlbums { get; set; }
 
-        public PagedList.IPagedList<singers> stulistsss { get; set; }
-        public PagedList.IPagedList<songlists> stulistssss { get; set; }
+        public IPagedList<singers> pagedFollowedSingers { get; set; }
+        public IPagedList<songlists> pagedPlaylists { get; set; }
     }
 }

@@ -69,29 +69,29 @@ namespace MusicSite.Tests
         public void SearchesFindMatchesOrNothing()
         {
             var albums = Page(Open(new dayByDayController()).SelectZJ(new cd { CDName = "夜" }));
-            Assert.Equal("林一", Assert.Single(albums.stulistss).singerName);
-            Assert.Empty(Page(Open(new dayByDayController()).SelectGS(new singer { singerName = "无此人" })).stulists);
-            var songs = Page(Open(new dayByDayController()).SelectMUSIC(new song { songName = "Th" })).stulist;
+            Assert.Equal("林一", Assert.Single(albums.pagedAlbums).singerName);
+            Assert.Empty(Page(Open(new dayByDayController()).SelectGS(new singer { singerName = "无此人" })).pagedSingers);
+            var songs = Page(Open(new dayByDayController()).SelectMUSIC(new song { songName = "Th" })).pagedSongs;
             Assert.Equal("Thunder", Assert.Single(songs).songName);
         }
 
         [Fact]
         public void ListingsPage()
         {
-            var songs = Page(Open(new dayByDayController()).SelectMUSIC(2)).stulist;
+            var songs = Page(Open(new dayByDayController()).SelectMUSIC(2)).pagedSongs;
             Assert.Equal(new[] { "Rain", "初见" }, songs.Select(s => s.songName));
             Assert.Equal(2, songs.PageNumber);
             Assert.Equal(2, songs.PageCount);
-            var singers = Page(Open(new dayByDayController()).SelectGS(2)).stulists;
+            var singers = Page(Open(new dayByDayController()).SelectGS(2)).pagedSingers;
             Assert.Equal(new[] { "王五", "赵六" }, singers.Select(s => s.singerName));
-            Assert.Equal(6, Page(Open(new dayByDayController()).SelectZJ(1)).stulistss.Count());
+            Assert.Equal(6, Page(Open(new dayByDayController()).SelectZJ(1)).pagedAlbums.Count());
         }
 
         [Fact]
         public void PlaylistsFilterByTypeAndOrder()
         {
             var context = new FakeContext(Root);
-            Func<ActionResult, IEnumerable<string>> names = r => Page(r).stulistssss.Select(l => l.songListName);
+            Func<ActionResult, IEnumerable<string>> names = r => Page(r).pagedPlaylists.Select(l => l.songListName);
             Assert.Equal(5, names(Open(new dayByDayController(), context: context).playlistDetails()).Count());
             Assert.Equal(new[] { "清晨听的歌", "夜晚流行", "午后流行" }, names(Open(new dayByDayController(), context: context).gedanchaxun(new songlist(), lei: 1)));
             Assert.Equal(new[] { "午后流行", "清晨听的歌", "夜晚流行" }, names(Open(new dayByDayController(), context: context).gedanchaxun(new songlist(), pai: 1)));

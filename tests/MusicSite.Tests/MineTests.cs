@@ -157,8 +157,8 @@ namespace MusicSite.Tests
         public void FollowedSingersPageByFour()
         {
             var model = Page(Open(new mineController()).myFocus(2));
-            Assert.Equal("王五", Assert.Single(model.stulistsss).singerName);
-            Assert.Equal(2, model.stulistsss.PageCount);
+            Assert.Equal("王五", Assert.Single(model.pagedFollowedSingers).singerName);
+            Assert.Equal(2, model.pagedFollowedSingers.PageCount);
         }
 
         [Fact]
