@@ -129,7 +129,7 @@ namespace MVC__音乐.Controllers
                 }
 
                 //我的歌单
-                List<songlist> listsingers = new List<songlist>();
+                List<songlist> playlists = new List<songlist>();
                 using (musicDBEntities5 context = new musicDBEntities5())
                 {
                     string sql = string.Format("select  *  from songlist where userid={0}", userid);
@@ -149,15 +149,15 @@ namespace MVC__音乐.Controllers
                         stu.songListStateId = item.songListStateId;
                         stu.accessCount = item.accessCount;
                         stu.songlistimg = item.songlistimg;
-                        listsingers.Add(stu);
+                        playlists.Add(stu);
                     }
                 }
 
 
-                ViewBag.stulist = listsingers;
+                ViewBag.stulist = playlists;
 
                 //歌单下的歌曲数
-                List<songListWithSongs> listsinger = new List<songListWithSongs>();
+                List<songListWithSongs> songCounts = new List<songListWithSongs>();
                 using (musicDBEntities5 context5 = new musicDBEntities5())
                 {
                     string sql3 = "select songListId,count(songListId) count from songListWithSong GROUP BY songListId  ";
@@ -166,15 +166,15 @@ namespace MVC__音乐.Controllers
 
                     foreach (var item in listStus3)
                     {
-                        songListWithSongs userNew = new songListWithSongs();
-                        userNew.songListId = item.songListId;
-                        userNew.count = item.count;
-                        listsinger.Add(userNew);
+                        songListWithSongs songCount = new songListWithSongs();
+                        songCount.songListId = item.songListId;
+                        songCount.count = item.count;
+                        songCounts.Add(songCount);
                     }
                 }
 
 
-                ViewBag.ssrtt = listsinger;
+                ViewBag.ssrtt = songCounts;
 
 
 
@@ -243,7 +243,7 @@ namespace MVC__音乐.Controllers
             ViewData["logner"] = listlogner;
 
 
-            List<songlists> listsingers = new List<songlists>();
+            List<songlists> playlists = new List<songlists>();
             using (musicDBEntities5 context = new musicDBEntities5())
             {
                 string sql = string.Format("select * from userr join songlist on userr.userid=songlist.userid where songlist.songListId={0}", id);
@@ -265,35 +265,35 @@ namespace MVC__音乐.Controllers
                     stu.songlistimg = item.songlistimg;
                     stu.userName = item.userName;
                     stu.headSculptureUrl = item.headSculptureUrl;
-                    listsingers.Add(stu);
+                    playlists.Add(stu);
                 }
             }
 
-            ViewBag.stulist = listsingers;
+            ViewBag.stulist = playlists;
 
 
-            List<gedan> sing = new List<gedan>();
-            using (musicDBEntities5 contex3t = new musicDBEntities5())
+            List<gedan> playlistSongs = new List<gedan>();
+            using (musicDBEntities5 context = new musicDBEntities5())
             {
                 string sql2 = string.Format("select * from songlist a inner join songListWithSong b on a.songListId=b.songListId inner join song c on b.songId=c.songId inner join singer d on c.singerId=d.singerId where a.songListId={0}", id);
 
-                DbRawSqlQuery<gedan> listStus2 = contex3t.Database.SqlQuery<gedan>(sql2);
+                DbRawSqlQuery<gedan> listStus2 = context.Database.SqlQuery<gedan>(sql2);
 
                 foreach (var item in listStus2)
                 {
-                    gedan userNew = new gedan();
-                    userNew.singerName = item.singerName;
-                    userNew.songId = item.songId;
-                    userNew.songName = item.songName;
-                    userNew.songListId = item.songListId;
-                    sing.Add(userNew);
+                    gedan playlistSong = new gedan();
+                    playlistSong.singerName = item.singerName;
+                    playlistSong.songId = item.songId;
+                    playlistSong.songName = item.songName;
+                    playlistSong.songListId = item.songListId;
+                    playlistSongs.Add(playlistSong);
                 }
             }
 
-            ViewBag.selcct = sing;
+            ViewBag.selcct = playlistSongs;
 
 
-            List<songListWithSongs> listsinger = new List<songListWithSongs>();
+            List<songListWithSongs> songCounts = new List<songListWithSongs>();
             using (musicDBEntities5 context5 = new musicDBEntities5())
             {
                 string sql3 = "select songListId,count(songListId) count from songListWithSong GROUP BY songListId  ";
@@ -302,15 +302,15 @@ namespace MVC__音乐.Controllers
 
                 foreach (var item in listStus3)
                 {
-                    songListWithSongs userNew = new songListWithSongs();
-                    userNew.songListId = item.songListId;
-                    userNew.count = item.count;
-                    listsinger.Add(userNew);
+                    songListWithSongs songCount = new songListWithSongs();
+                    songCount.songListId = item.songListId;
+                    songCount.count = item.count;
+                    songCounts.Add(songCount);
                 }
             }
 
 
-            ViewBag.ssrtt = listsinger;
+            ViewBag.ssrtt = songCounts;
 
             return View();
         }
@@ -476,7 +476,7 @@ namespace MVC__音乐.Controllers
             }
 
             //返回我收藏的歌单的数据集合
-            List<userWithSongLists> listsinger = new List<userWithSongLists>();
+            List<userWithSongLists> playlists = new List<userWithSongLists>();
             using (musicDBEntities5 context5 = new musicDBEntities5())
             {
                 string sql3 = string.Format("select * from userr a inner join userWithSongList b on a.userid=b.userid inner join songlist c on b.songListId=c.songListId where b.userid={0}", userid);
@@ -485,25 +485,25 @@ namespace MVC__音乐.Controllers
 
                 foreach (var item in listStus3)
                 {
-                    userWithSongLists userNew = new userWithSongLists();
-                    userNew.songListId = item.songListId;
-                    userNew.userid = item.userid;
-                    userNew.songListName = item.songListName;
-                    userNew.typeId = item.typeId;
-                    userNew.introduce = item.introduce;
-                    userNew.collectionCount = item.collectionCount;
-                    userNew.tags = item.tags;
-                    userNew.songListStateId = item.songListStateId;
-                    userNew.accessCount = item.accessCount;
-                    userNew.songlistimg = item.songlistimg;
-                    listsinger.Add(userNew);
+                    userWithSongLists playlist = new userWithSongLists();
+                    playlist.songListId = item.songListId;
+                    playlist.userid = item.userid;
+                    playlist.songListName = item.songListName;
+                    playlist.typeId = item.typeId;
+                    playlist.introduce = item.introduce;
+                    playlist.collectionCount = item.collectionCount;
+                    playlist.tags = item.tags;
+                    playlist.songListStateId = item.songListStateId;
+                    playlist.accessCount = item.accessCount;
+                    playlist.songlistimg = item.songlistimg;
+                    playlists.Add(playlist);
                 }
             }
 
-            ViewBag.stulist = listsinger;
+            ViewBag.stulist = playlists;
 
             //查询收藏的歌单下的歌曲数量
-            List<songListWithSongs> listsinger2 = new List<songListWithSongs>();
+            List<songListWithSongs> songCounts = new List<songListWithSongs>();
             using (musicDBEntities5 context5 = new musicDBEntities5())
             {
                 string sql3 = "select songListId,count(songListId) count from songListWithSong GROUP BY songListId  ";
@@ -512,14 +512,14 @@ namespace MVC__音乐.Controllers
 
                 foreach (var item in listStus3)
                 {
-                    songListWithSongs userNew = new songListWithSongs();
-                    userNew.songListId = item.songListId;
-                    userNew.count = item.count;
-                    listsinger2.Add(userNew);
+                    songListWithSongs songCount = new songListWithSongs();
+                    songCount.songListId = item.songListId;
+                    songCount.count = item.count;
+                    songCounts.Add(songCount);
                 }
             }
 
-            ViewBag.ssrtt = listsinger2;
+            ViewBag.ssrtt = songCounts;
 
 
             return View();
@@ -821,9 +821,9 @@ namespace MVC__音乐.Controllers
                 using (musicDBEntities5 context = new musicDBEntities5())
                 {
                     //删除所有中间表信息
-                    songListWithSong userr = context.songListWithSong.FirstOrDefault(mm => mm.songListId == id);
+                    songListWithSong link = context.songListWithSong.FirstOrDefault(mm => mm.songListId == id);
 
-                    context.songListWithSong.Remove(userr);
+                    context.songListWithSong.Remove(link);
 
 
                     j = context.SaveChanges();
@@ -836,9 +836,9 @@ namespace MVC__音乐.Controllers
             using (musicDBEntities5 contxt = new musicDBEntities5())
             {
                 //删除
-                songlist user = contxt.songlist.FirstOrDefault(mm => mm.songListId == id);
+                songlist playlist = contxt.songlist.FirstOrDefault(mm => mm.songListId == id);
 
-                contxt.songlist.Remove(user);
+                contxt.songlist.Remove(playlist);
 
                 i = contxt.SaveChanges();
 
@@ -930,10 +930,10 @@ namespace MVC__音乐.Controllers
 
                 foreach (var item in listStus3)
                 {
-                    type userNew = new type();
-                    userNew.typeId = item.typeId;
-                    userNew.typeName = item.typeName;
-                    typesOfs.Add(userNew);
+                    type playlistType = new type();
+                    playlistType.typeId = item.typeId;
+                    playlistType.typeName = item.typeName;
+                    typesOfs.Add(playlistType);
                 }
             }
 
@@ -941,7 +941,7 @@ namespace MVC__音乐.Controllers
             ViewData["typesOfs"] = typesOfs;
 
             //当前歌单信息
-            List<songlists> listsingers = new List<songlists>();
+            List<songlists> playlists = new List<songlists>();
             using (musicDBEntities5 context = new musicDBEntities5())
             {
                 string sql = string.Format("select * from songlist where songListId={0}", id);
@@ -960,11 +960,11 @@ namespace MVC__音乐.Controllers
                     stu.songListStateId = item.songListStateId;
                     stu.songlistimg = item.songlistimg;
                     stu.songlistTime = item.songlistTime;
-                    listsingers.Add(stu);
+                    playlists.Add(stu);
                 }
             }
 
-            ViewData["selcct"] = listsingers;
+            ViewData["selcct"] = playlists;
 
 
             return View();
@@ -1010,15 +1010,15 @@ namespace MVC__音乐.Controllers
             using (musicDBEntities5 contxt = new musicDBEntities5())
             {
                 //查询id
-               songlist user = contxt.songlist.FirstOrDefault(m => m.songListId == stu.songListId);
+               songlist playlist = contxt.songlist.FirstOrDefault(m => m.songListId == stu.songListId);
 
                 //修改
-                user.songListName = stu.songListName;
-                user.songlistimg = stu.songlistimg;
-                user.introduce = stu.introduce;
-                user.tags = stu.tags;
-                user.typeId = stu.typeId;
-                user.songListStateId = stu.songListStateId;
+                playlist.songListName = stu.songListName;
+                playlist.songlistimg = stu.songlistimg;
+                playlist.introduce = stu.introduce;
+                playlist.tags = stu.tags;
+                playlist.typeId = stu.typeId;
+                playlist.songListStateId = stu.songListStateId;
                 i = contxt.SaveChanges();
 
             }
@@ -1054,11 +1054,11 @@ namespace MVC__音乐.Controllers
                 using (musicDBEntities5 contxt = new musicDBEntities5())
                 {
                 //通过songId和歌单id查询数据---查询
-                songListWithSong user = contxt.songListWithSong.FirstOrDefault(m => m.songId == id && m.songListId == songListId);
+                songListWithSong link = contxt.songListWithSong.FirstOrDefault(m => m.songId == id && m.songListId == songListId);
                     //删除
-                    if (user != null)
+                    if (link != null)
                     {
-                        contxt.songListWithSong.Remove(user);
+                        contxt.songListWithSong.Remove(link);
                     }
                 //保存
                 i= contxt.SaveChanges();
@@ -1076,7 +1076,7 @@ namespace MVC__音乐.Controllers
         //收藏歌单
         public ActionResult collectionOfPlaylists(int ids)
         {
-            int id = 0;
+            int userid = 0;
             userr users = null;
             if (Request.Cookies["name"] == null || Request.Cookies["word"] == null)
             {
@@ -1126,27 +1126,27 @@ namespace MVC__音乐.Controllers
                     userNew.headSculptureUrl = item.headSculptureUrl;
                     userNew.registationDate = item.registationDate;
                     userNew.userStateId = item.userStateId;
-                    id = item.userid;
+                    userid = item.userid;
                     listlogner.Add(userNew);
                 }
             }
 
             ViewData["logner"] = listlogner;
 
-            if (id == 0)
+            if (userid == 0)
             {
                 return Content("<script>alert('检测到登录出了问题，请您重新登录，或联系技术服务'); window.location.href = '/dayByDay/logIn';</script>");
             }
 
 
-            var data = DateTime.Now;
+            var date = DateTime.Now;
 
 
             //查询该条数据是否存在
             userWithSongList stu = null;
             using (musicDBEntities5 context5 = new musicDBEntities5())
             {
-                stu = context5.userWithSongList.FirstOrDefault(m => m.userId == id&m.songListId==ids);
+                stu = context5.userWithSongList.FirstOrDefault(m => m.userId == userid&m.songListId==ids);
 
              
 
@@ -1158,11 +1158,11 @@ namespace MVC__音乐.Controllers
                 //收藏
                 using (musicDBEntities5 contxt = new musicDBEntities5())
                 {
-                    userWithSongList user = new userWithSongList();
-                    user.userId = id;
-                    user.songListId = ids;
-                    user.collectionDate = data;
-                    contxt.userWithSongList.Add(user);
+                    userWithSongList link = new userWithSongList();
+                    link.userId = userid;
+                    link.songListId = ids;
+                    link.collectionDate = date;
+                    contxt.userWithSongList.Add(link);
 
                     i = contxt.SaveChanges();
 
