@@ -119,10 +119,6 @@ namespace MVC__音乐.Controllers
             else
             {
                 Session["yzm"] = null;  //验证码只能用一次
-                //主要接受用户名，密码
-                String name = lodoo.userName;
-                String email = lodoo.email;
-                String pd = lodoo.password;
                 int count = 0;
                 //连接数据库的用户表
                 using (musicDBEntities5 db = new musicDBEntities5())
@@ -151,7 +147,6 @@ namespace MVC__音乐.Controllers
         public int Mails(string Txt)
         {
             int count = 1;
-            string veti = string.Empty;
             //同一个邮箱一分钟内只发一次验证码
             if (HttpRuntime.Cache.Add("yzm" + Txt, Txt, null, DateTime.Now.AddMinutes(1), Cache.NoSlidingExpiration, CacheItemPriority.Normal, null) != null)
             {
@@ -162,13 +157,12 @@ namespace MVC__音乐.Controllers
             msg.To.Add(new MailAddress(Txt));
             msg.Subject = "这是你的验证码";
             string cre = createrandom(6);
-            veti = cre;
             msg.Body = "你的验证码是" + cre;
             SmtpClient smtp = new SmtpClient();
             smtp.EnableSsl = true;//启用SSL加密
             smtp.UseDefaultCredentials = false;
             smtp.Credentials = new NetworkCredential(/*需要填写你的qq账户*/"music-sender@mail.example", "YOUR_SMTP_AUTH_CODE"/*填写你QQ邮箱的授权码*/);
-            Session["yzm"] = veti;
+            Session["yzm"] = cre;
             Session["yzmEmail"] = Txt;
             smtp.Send(msg);
             smtp.Dispose();
@@ -195,11 +189,11 @@ namespace MVC__音乐.Controllers
                     int itmep = BitConverter.ToInt32(buffer, 0) & int.MaxValue;
                     if ((itmep % 2) == 0)
                     {
-                        c = (char)('0' + (char)(itmep % 10));
+                        c = (char)('0' + itmep % 10);
                     }
                     else
                     {
-                        c = (char)('A' + (char)(itmep % 26));
+                        c = (char)('A' + itmep % 26);
                     }
                     strrandom = strrandom + c;
                 }
@@ -324,8 +318,7 @@ namespace MVC__音乐.Controllers
                         cddr.collectionCount = s.collectionCount;
                         cddr.CDstateId = s.CDstateId;
 
-                        string singerNames = s.singerName;
-                        cddr.singerName = singerNames;
+                        cddr.singerName = s.singerName;
                         cdser.Add(cddr);
                     }
                 }
@@ -511,8 +504,7 @@ namespace MVC__音乐.Controllers
                     cddr.collectionCount = r.collectionCount;
                     cddr.CDstateId = r.CDstateId;
 
-                    string singerNames = r.singerName;
-                    cddr.singerName = singerNames;
+                    cddr.singerName = r.singerName;
                     cddr.cyricUrl = r.cyricUrl;
                     cddr.songUrl = r.songUrl;
                     cddr.songName = r.songName;
@@ -1476,7 +1468,7 @@ namespace MVC__音乐.Controllers
                     List<Ranking> sst = new List<Ranking>();
                     Ranking strs = new Ranking();
                     strs.Score = Convert.ToInt32(Session["zzp"]);
-                    strs.Rank = Convert.ToInt32(Session["pa"]); ;
+                    strs.Rank = Convert.ToInt32(Session["pa"]);
                     sst.Add(strs);
                     ViewData["ssrt"] = sst;
                     List<songlists> mobeee = new List<songlists>();    //存入
@@ -1652,7 +1644,7 @@ namespace MVC__音乐.Controllers
                     List<Ranking> sst = new List<Ranking>();
                     Ranking strs = new Ranking();
                     strs.Score = Convert.ToInt32(Session["zzp"]);
-                    strs.Rank = Convert.ToInt32(Session["pa"]); ;
+                    strs.Rank = Convert.ToInt32(Session["pa"]);
                     sst.Add(strs);
                     ViewData["ssrt"] = sst;
                     List<songlists> mobeee = new List<songlists>();    //存入

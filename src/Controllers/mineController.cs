@@ -24,10 +24,8 @@ namespace MVC__音乐.Controllers
         public ActionResult Logout()
         {
             //清除cookies
-            HttpCookie news1 = Response.Cookies["name"];
-            news1.Expires = DateTime.Now.AddSeconds(-1);
-            HttpCookie news2 = Response.Cookies["word"];
-            news2.Expires = DateTime.Now.AddSeconds(-1);
+            Response.Cookies["name"].Expires = DateTime.Now.AddSeconds(-1);
+            Response.Cookies["word"].Expires = DateTime.Now.AddSeconds(-1);
             return Content("<script>alert('已退出账号！！'); window.location.href = '/dayByDay/Index';</script>");
         }
 
@@ -799,7 +797,6 @@ namespace MVC__音乐.Controllers
             int i = 0;
             int j = 0;
             int m = 0;
-            List<songListWithSongs> listsuc1 = new List<songListWithSongs>();
             using (musicDBEntities5 context = new musicDBEntities5())
             {
                 string sql = string.Format("select count(songListId) count from songListWithSong where songListId={0}", id);
@@ -808,10 +805,7 @@ namespace MVC__音乐.Controllers
 
                 foreach (var item in listStus)
                 {
-                    songListWithSongs stu = new songListWithSongs();
-                    stu.count = item.count;
                     m = item.count;
-                    listsuc1.Add(stu);
                 }
             }
 
@@ -995,12 +989,10 @@ namespace MVC__音乐.Controllers
                 string fileName = Guid.NewGuid().ToString("N") + extension;
                 //获取当前应用程序在服务器上的物理文件系统路径
                 string path = Server.MapPath("~") + "/Models/myPlaylist/img/" + fileName;
-                //2.保存文件到本地
+                //保存文件到本地
                 img.SaveAs(path);
 
-                string str = "Models/myPlaylist/img/" + fileName;
-
-                stu.songlistimg = str;
+                stu.songlistimg = "Models/myPlaylist/img/" + fileName;
 
             }
 
