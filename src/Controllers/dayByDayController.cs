@@ -453,7 +453,7 @@ namespace MVC__音乐.Controllers
         /// <returns></returns>
         public ActionResult MusicBs(int? id=1)
         {
-            List<songs> moB = new List<songs>();    //存入
+            List<songs> songDetails = new List<songs>();    //存入
             using (musicDBEntities5 db = new musicDBEntities5())
             {
                 String s = string.Format("select * from song left join singer on song.singerId=singer.singerId where songId='{0}'", id);
@@ -475,10 +475,10 @@ namespace MVC__音乐.Controllers
                     cddr.typeId= r.typeId;
                     cddr.songStateId= r.songStateId;
                     cddr.singerName = r.singerName;
-                    moB.Add(cddr);
+                    songDetails.Add(cddr);
                 }
             }
-            ViewBag.mote = moB;
+            ViewBag.mote = songDetails;
             return View();
         }
         /// <summary>
@@ -487,7 +487,7 @@ namespace MVC__音乐.Controllers
         /// <returns></returns>
         public ActionResult MusicBsZJ(int? id = 1)
         {
-            List<AlbumDetail> moB = new List<AlbumDetail>();    //存入
+            List<AlbumDetail> albumSongs = new List<AlbumDetail>();    //存入
             using (musicDBEntities5 db = new musicDBEntities5())
             {
                 String s = string.Format("select * from (song left join singer on song.singerId=singer.singerId)left join cd on  cd.CDId =song.CDId where cd.CDId={0}", id);
@@ -508,12 +508,12 @@ namespace MVC__音乐.Controllers
                     cddr.cyricUrl = r.cyricUrl;
                     cddr.songUrl = r.songUrl;
                     cddr.songName = r.songName;
-                    moB.Add(cddr);
+                    albumSongs.Add(cddr);
                 }
             }
-            ViewBag.moZJ = moB;
+            ViewBag.moZJ = albumSongs;
 
-            List<AlbumDetail> moit = new List<AlbumDetail>();    //存入
+            List<AlbumDetail> albumCovers = new List<AlbumDetail>();    //存入
             using (musicDBEntities5 db = new musicDBEntities5())
             {
                 String s = string.Format("select cd.coverUrl from cd where CDId={0}", id);
@@ -521,10 +521,10 @@ namespace MVC__音乐.Controllers
                 {
                     AlbumDetail cddr = new AlbumDetail();
                     cddr.coverUrl = r.coverUrl;
-                    moit.Add(cddr);
+                    albumCovers.Add(cddr);
                 }
             }
-            ViewBag.moimg = moit;
+            ViewBag.moimg = albumCovers;
             return View();
         }
         /// <summary>
@@ -584,7 +584,7 @@ namespace MVC__音乐.Controllers
                 }
                 //查询用户名与头像
                 ViewData["logner"] = logge;
-                    List<singer> moB = new List<singer>();    //存入
+                    List<singer> singerDetails = new List<singer>();    //存入
                     using (musicDBEntities5 db = new musicDBEntities5())
                     {
                         String s = string.Format("select * from singer where singerId={0} ", id);
@@ -602,12 +602,12 @@ namespace MVC__音乐.Controllers
                             cddr.photoUrl = r.photoUrl;
                             cddr.debutDate = r.debutDate;
                             cddr.singerStateId = r.singerStateId;
-                            moB.Add(cddr);
+                            singerDetails.Add(cddr);
                         }
                     }
-                    ViewBag.singerser = moB;
+                    ViewBag.singerser = singerDetails;
 
-                   List<Ranking> mo = new List<Ranking>();    //存入
+                   List<Ranking> albumCounts = new List<Ranking>();    //存入
                     using (musicDBEntities5 db = new musicDBEntities5())
                     {
                         String sss = string.Format("select count(*) ssr  from cd left join singer on cd.singerId=singer.singerId where singer.singerId={0} ", id);
@@ -615,12 +615,12 @@ namespace MVC__音乐.Controllers
                         {
                             Ranking cdd = new Ranking();
                             cdd.Score = r;
-                            mo.Add(cdd);
+                            albumCounts.Add(cdd);
                         }
                     }
-                    ViewBag.counttt = mo;
+                    ViewBag.counttt = albumCounts;
 
-                    List<cd> mosss = new List<cd>();    //存入
+                    List<cd> singerAlbums = new List<cd>();    //存入
                     using (musicDBEntities5 db = new musicDBEntities5())
                     {
                         String sss = string.Format("select * from cd where singerId={0}", id);
@@ -636,10 +636,10 @@ namespace MVC__音乐.Controllers
                             cddr.singerId = r.singerId;
                             cddr.collectionCount = r.collectionCount;
                             cddr.CDstateId = r.CDstateId;
-                            mosss.Add(cddr);
+                            singerAlbums.Add(cddr);
                         }
                     }
-                 ViewBag.mofg = mosss;
+                 ViewBag.mofg = singerAlbums;
                 return View();
             }
         }
@@ -698,7 +698,7 @@ namespace MVC__音乐.Controllers
                 }
                 //查询用户名与头像
                 ViewData["logner"] = logge;
-                List<cd> mozj = new List<cd>();    //存入
+                List<cd> albums = new List<cd>();    //存入
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
                     String s = string.Format("select * from cd where CDId={0}",id);
@@ -714,11 +714,11 @@ namespace MVC__音乐.Controllers
                         cddr.singerId = r.singerId;
                         cddr.collectionCount = r.collectionCount;
                         cddr.CDstateId = r.CDstateId;
-                        mozj.Add(cddr);
+                        albums.Add(cddr);
                     }
                 }
-                ViewBag.mofg = mozj;
-                List<AlbumDetail> mozk = new List<AlbumDetail>();    //存入
+                ViewBag.mofg = albums;
+                List<AlbumDetail> albumDetails = new List<AlbumDetail>();    //存入
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
                     String ssw = string.Format("select * from cd left join singer on cd.singerId=singer.singerId where cd.CDId={0}",id);
@@ -736,11 +736,11 @@ namespace MVC__音乐.Controllers
                         cddr.CDstateId = r.CDstateId;
                         cddr.singerName = r.singerName;
                         cddr.photoUrl = r.photoUrl;
-                        mozk.Add(cddr);
+                        albumDetails.Add(cddr);
                     }
                 }
-                ViewBag.moert = mozk;
-                List<AlbumDetail> mold = new List<AlbumDetail>();    //存入
+                ViewBag.moert = albumDetails;
+                List<AlbumDetail> albumSongs = new List<AlbumDetail>();    //存入
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
                     String ssr = string.Format("select  *  from (song left join singer on song.singerId=singer.singerId)left join cd on  cd.CDId =song.CDId where cd.CDId={0}",id);
@@ -752,10 +752,10 @@ namespace MVC__音乐.Controllers
                         cddr.songName = r.songName;
                         cddr.songId = r.songId;
                         cddr.singerId = r.singerId;
-                        mold.Add(cddr);
+                        albumSongs.Add(cddr);
                     }
                 }
-                ViewBag.moaat = mold;
+                ViewBag.moaat = albumSongs;
                 return View();
             }
         }
@@ -821,7 +821,7 @@ namespace MVC__音乐.Controllers
                 //查询用户名与头像
                 ViewData["logner"] = logge;
 
-                List<AlbumDetail> cosher = new List<AlbumDetail>();    //存入
+                List<AlbumDetail> foundAlbums = new List<AlbumDetail>();    //存入
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
                     String ssr = string.Format("select * from cd left join singer on cd.singerId=singer.singerId");
@@ -833,11 +833,11 @@ namespace MVC__音乐.Controllers
                         cddr.CDName = r.CDName;
                         cddr.singerName = r.singerName;
                         cddr.singerId= r.singerId;
-                        cosher.Add(cddr);
+                        foundAlbums.Add(cddr);
                     }
                 }
                 int pageNumber = page ?? 1;
-                IPagedList<AlbumDetail> pagedAlbums = cosher.ToPagedList(pageNumber, 10);
+                IPagedList<AlbumDetail> pagedAlbums = foundAlbums.ToPagedList(pageNumber, 10);
                 myPagedList model = new myPagedList();
                 model.pagedAlbums = pagedAlbums;
                 return View(model);
@@ -904,7 +904,7 @@ namespace MVC__音乐.Controllers
                 //查询用户名与头像
                 ViewData["logner"] = logge;
 
-                List<AlbumDetail> cosher = new List<AlbumDetail>();    //存入
+                List<AlbumDetail> foundAlbums = new List<AlbumDetail>();    //存入
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
                     String ssr = "select * from cd left join singer on cd.singerId=singer.singerId where cd.CDName like '%'+@p0+'%'";
@@ -916,11 +916,11 @@ namespace MVC__音乐.Controllers
                         cddr.CDName = r.CDName;
                         cddr.singerId = r.singerId;
                         cddr.singerName = r.singerName;
-                        cosher.Add(cddr);
+                        foundAlbums.Add(cddr);
                     }
                 }
                 int pageNumber = page ?? 1;
-                IPagedList<AlbumDetail> pagedAlbums = cosher.ToPagedList(pageNumber, 10);
+                IPagedList<AlbumDetail> pagedAlbums = foundAlbums.ToPagedList(pageNumber, 10);
                 myPagedList model = new myPagedList();
                 model.pagedAlbums = pagedAlbums;
                 return View(model);
@@ -984,7 +984,7 @@ namespace MVC__音乐.Controllers
                 }
                 //查询用户名与头像
                 ViewData["logner"] = logge;
-                List<singer> cosher = new List<singer>();    //存入
+                List<singer> foundSingers = new List<singer>();    //存入
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
                     String ssr = string.Format("select * from singer ");
@@ -994,11 +994,11 @@ namespace MVC__音乐.Controllers
                         cddr.singerId = r.singerId;
                         cddr.singerName = r.singerName;
                         cddr.photoUrl = r.photoUrl;
-                        cosher.Add(cddr);
+                        foundSingers.Add(cddr);
                     }
                 }
                     int pageNumber = page ?? 1;
-                    IPagedList<singer> pagedSingers = cosher.ToPagedList(pageNumber, 4);
+                    IPagedList<singer> pagedSingers = foundSingers.ToPagedList(pageNumber, 4);
                     myPagedList model = new myPagedList();
                     model.pagedSingers = pagedSingers;
                     return View(model);
@@ -1066,7 +1066,7 @@ namespace MVC__音乐.Controllers
                 }
                 //查询用户名与头像
                 ViewData["logner"] = logge;
-                List<singer> cosher = new List<singer>();    //存入
+                List<singer> foundSingers = new List<singer>();    //存入
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
                     String ssr = "select * from singer where singerName like '%'+@p0+'%'";
@@ -1076,11 +1076,11 @@ namespace MVC__音乐.Controllers
                         cddr.singerId = r.singerId;
                         cddr.singerName = r.singerName;
                         cddr.photoUrl = r.photoUrl;
-                        cosher.Add(cddr);
+                        foundSingers.Add(cddr);
                     }
                 }
                 int pageNumber = page ?? 1;
-                IPagedList<singer> pagedSingers = cosher.ToPagedList(pageNumber, 10);
+                IPagedList<singer> pagedSingers = foundSingers.ToPagedList(pageNumber, 10);
                 myPagedList model = new myPagedList();
                 model.pagedSingers = pagedSingers;
                 return View(model);
@@ -1146,7 +1146,7 @@ namespace MVC__音乐.Controllers
                 //查询用户名与头像
                 ViewData["logner"] = logge;
 
-                List<songs> mobe = new List<songs>();    //存入
+                List<songs> foundSongs = new List<songs>();    //存入
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
                     String ssr = string.Format("select * from song left join singer on song.singerId=singer.singerId  ");
@@ -1159,11 +1159,11 @@ namespace MVC__音乐.Controllers
                         cddr.singerId = r.singerId;
                         //歌手
                         cddr.singerName = r.singerName;
-                        mobe.Add(cddr);
+                        foundSongs.Add(cddr);
                     }
                 }
                 int pageNumber = page ?? 1;
-                IPagedList<songs> pagedSongs = mobe.ToPagedList(pageNumber, 10);
+                IPagedList<songs> pagedSongs = foundSongs.ToPagedList(pageNumber, 10);
                 myPagedList model = new myPagedList();
                 model.pagedSongs = pagedSongs;
                 return View(model);
@@ -1228,7 +1228,7 @@ namespace MVC__音乐.Controllers
                 //查询用户名与头像
                 ViewData["logner"] = logge;
 
-                List<songs> mobe = new List<songs>();    //存入
+                List<songs> foundSongs = new List<songs>();    //存入
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
                     String ssr = "select * from song left join singer on song.singerId=singer.singerId where songName like '%'+@p0+'%' ";
@@ -1241,11 +1241,11 @@ namespace MVC__音乐.Controllers
                         cddr.singerId = r.singerId;
                         //歌手
                         cddr.singerName = r.singerName;
-                        mobe.Add(cddr);
+                        foundSongs.Add(cddr);
                     }
                 }
                 int pageNumber = page ?? 1;
-                IPagedList<songs> pagedSongs = mobe.ToPagedList(pageNumber, 10);
+                IPagedList<songs> pagedSongs = foundSongs.ToPagedList(pageNumber, 10);
                 myPagedList model = new myPagedList();
                 model.pagedSongs = pagedSongs;
                 return View(model);
@@ -1314,7 +1314,7 @@ namespace MVC__音乐.Controllers
                 }
                 else
                 {
-                    List<type> mobe = new List<type>();    //存入
+                    List<type> playlistTypes = new List<type>();    //存入
                     using (musicDBEntities5 db = new musicDBEntities5())
                     {
                         String ssr = string.Format("select * from type");
@@ -1323,17 +1323,17 @@ namespace MVC__音乐.Controllers
                             type cddr = new type();
                             cddr.typeId = r.typeId;
                             cddr.typeName = r.typeName;
-                            mobe.Add(cddr);
+                            playlistTypes.Add(cddr);
                         }
                     }
-                    ViewData["leix"] = mobe;
+                    ViewData["leix"] = playlistTypes;
                     List<Ranking> sst = new List<Ranking>();
                     Ranking strs = new Ranking();
                     strs.Score  = lei ?? default(int);
                     strs.Rank =  pai ?? default(int);
                     sst.Add(strs);
                     ViewData["ssrt"] = sst;
-                    List<songlists> mobeee = new List<songlists>();    //存入
+                    List<songlists> foundPlaylists = new List<songlists>();    //存入
                     using (musicDBEntities5 db = new musicDBEntities5())
                     {
                         String ssr = string.Format("select * from songlist a inner join type b on a.typeId=b.typeId inner join userr c on a.userid=c.userid order by a.accessCount asc ");
@@ -1353,11 +1353,11 @@ namespace MVC__音乐.Controllers
                             cddr.songlistTime = r.songlistTime;
                             cddr.typeName = r.typeName;
                             cddr.userName = r.userName;
-                            mobeee.Add(cddr);
+                            foundPlaylists.Add(cddr);
                         }
                     }
                     int pageNumber = page ?? 1;
-                    IPagedList<songlists> pagedPlaylists = mobeee.ToPagedList(pageNumber, 10);
+                    IPagedList<songlists> pagedPlaylists = foundPlaylists.ToPagedList(pageNumber, 10);
                     myPagedList model = new myPagedList();
                     model.pagedPlaylists = pagedPlaylists;
                     return View(model);
@@ -1426,7 +1426,7 @@ namespace MVC__音乐.Controllers
                 }
                 else
                 {
-                    List<type> mobe = new List<type>();    //存入
+                    List<type> playlistTypes = new List<type>();    //存入
                     using (musicDBEntities5 db = new musicDBEntities5())
                     {
                         String ssr = string.Format("select * from type");
@@ -1435,10 +1435,10 @@ namespace MVC__音乐.Controllers
                             type cddr = new type();
                             cddr.typeId = r.typeId;
                             cddr.typeName = r.typeName;
-                            mobe.Add(cddr);
+                            playlistTypes.Add(cddr);
                         }
                     }
-                    ViewData["leix"] = mobe;
+                    ViewData["leix"] = playlistTypes;
                     int leid = lei ?? default(int);
                     int paid = pai ?? default(int);
                     if (leid == 0)
@@ -1471,7 +1471,7 @@ namespace MVC__音乐.Controllers
                     strs.Rank = Convert.ToInt32(Session["pa"]);
                     sst.Add(strs);
                     ViewData["ssrt"] = sst;
-                    List<songlists> mobeee = new List<songlists>();    //存入
+                    List<songlists> foundPlaylists = new List<songlists>();    //存入
                     using (musicDBEntities5 db = new musicDBEntities5())
                     {
                         String ssr = ""; 
@@ -1527,11 +1527,11 @@ namespace MVC__音乐.Controllers
                             cddr.songlistTime = r.songlistTime;
                             cddr.typeName = r.typeName;
                             cddr.userName = r.userName;
-                            mobeee.Add(cddr);
+                            foundPlaylists.Add(cddr);
                         }
                     }
                     int pageNumber = page ?? 1;
-                    IPagedList<songlists> pagedPlaylists = mobeee.ToPagedList(pageNumber, 10);
+                    IPagedList<songlists> pagedPlaylists = foundPlaylists.ToPagedList(pageNumber, 10);
                     myPagedList model = new myPagedList();
                     model.pagedPlaylists = pagedPlaylists;
                     return View(model);
@@ -1539,7 +1539,6 @@ namespace MVC__音乐.Controllers
             }
         }
         #endregion
-    //gedanchaxun
         public ActionResult gedanchaxun(songlist stu, int? pai = 0, int? lei = 0, int? page = 1)
         {
             int userid = 0;
@@ -1600,7 +1599,7 @@ namespace MVC__音乐.Controllers
                 }
                 else
                 {
-                    List<type> mobe = new List<type>();    //存入
+                    List<type> playlistTypes = new List<type>();    //存入
                     using (musicDBEntities5 db = new musicDBEntities5())
                     {
                         String ssr = string.Format("select * from type");
@@ -1609,10 +1608,10 @@ namespace MVC__音乐.Controllers
                             type cddr = new type();
                             cddr.typeId = r.typeId;
                             cddr.typeName = r.typeName;
-                            mobe.Add(cddr);
+                            playlistTypes.Add(cddr);
                         }
                     }
-                    ViewData["leix"] = mobe;
+                    ViewData["leix"] = playlistTypes;
                     int leid = lei ?? default(int);
                     int paid = pai ?? default(int);
                     if (leid == 0)
@@ -1647,7 +1646,7 @@ namespace MVC__音乐.Controllers
                     strs.Rank = Convert.ToInt32(Session["pa"]);
                     sst.Add(strs);
                     ViewData["ssrt"] = sst;
-                    List<songlists> mobeee = new List<songlists>();    //存入
+                    List<songlists> foundPlaylists = new List<songlists>();    //存入
                     using (musicDBEntities5 db = new musicDBEntities5())
                     {
                         String ssr = "";
@@ -1704,11 +1703,11 @@ namespace MVC__音乐.Controllers
                             cddr.songlistTime = r.songlistTime;
                             cddr.typeName = r.typeName;
                             cddr.userName = r.userName;
-                            mobeee.Add(cddr);
+                            foundPlaylists.Add(cddr);
                         }
                     }
                     int pageNumber = page ?? 1;
-                    IPagedList<songlists> pagedPlaylists = mobeee.ToPagedList(pageNumber, 10);
+                    IPagedList<songlists> pagedPlaylists = foundPlaylists.ToPagedList(pageNumber, 10);
                     myPagedList model = new myPagedList();
                     model.pagedPlaylists = pagedPlaylists;
                     return View(model);
