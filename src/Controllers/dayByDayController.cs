@@ -105,13 +105,13 @@ namespace MVC__音乐.Controllers
         /// <summary>
         /// 注册
         /// </summary>
-        /// <param name="lodoo"></param>
+        /// <param name="newUser"></param>
         /// <returns></returns>
         [HttpPost]
-        public ActionResult registered(userr lodoo)//提交注册信息
+        public ActionResult registered(userr newUser)//提交注册信息
         {
             //接受注册信息（验证码须是发到这个邮箱的那一个）
-            if (Session["yzm"] == null || lodoo.phone != Session["yzm"].ToString() || lodoo.email != (string)Session["yzmEmail"])
+            if (Session["yzm"] == null || newUser.phone != Session["yzm"].ToString() || newUser.email != (string)Session["yzmEmail"])
             {
                 Response.Write("<script>alert('验证码不对')</script>");
                 return View();
@@ -124,7 +124,7 @@ namespace MVC__音乐.Controllers
                 using (musicDBEntities5 db = new musicDBEntities5())
                 {
                     //执行连接操作
-                    db.userr.Add(lodoo);
+                    db.userr.Add(newUser);
                     //获取连接操作执行的结果
                     count = db.SaveChanges();
                     if (count > 0)
@@ -173,27 +173,27 @@ namespace MVC__音乐.Controllers
         /// <summary>
         /// 发送验证码
         /// </summary>
-        /// <param name="codelengh"></param>
+        /// <param name="codeLength"></param>
         /// <returns></returns>
-        private string createrandom(int codelengh)
+        private string createrandom(int codeLength)
         {
             string strrandom = string.Empty;
             using (RandomNumberGenerator crandom = RandomNumberGenerator.Create())
             {
                 byte[] buffer = new byte[4];
                 //产生随机数
-                for (int i = 0; i < codelengh; ++i)
+                for (int i = 0; i < codeLength; ++i)
                 {
                     char c;
                     crandom.GetBytes(buffer);
-                    int itmep = BitConverter.ToInt32(buffer, 0) & int.MaxValue;
-                    if ((itmep % 2) == 0)
+                    int randomValue = BitConverter.ToInt32(buffer, 0) & int.MaxValue;
+                    if ((randomValue % 2) == 0)
                     {
-                        c = (char)('0' + itmep % 10);
+                        c = (char)('0' + randomValue % 10);
                     }
                     else
                     {
-                        c = (char)('A' + itmep % 26);
+                        c = (char)('A' + randomValue % 26);
                     }
                     strrandom = strrandom + c;
                 }
